@@ -1,0 +1,143 @@
+[System.Serializable]
+public class slidebar_base_s : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.Texture2D slide_back_horizontal;
+    public UnityEngine.Texture2D slide_back_vertical;
+    public UnityEngine.Texture2D slide_button;
+    public bool vertical;
+    public float x_koeff;
+    public float y_koeff;
+    public float width_koeff;
+    public float height_koeff;
+    private float x;
+    private float y;
+    private float width;
+    private float height;
+    private float button_x;
+    private float button_y;
+    private float button_width;
+    private float button_height;
+    public float value = (float)0;
+    private int me_enabled = 0;
+    private float mouse_x;
+    private float mouse_y;
+    private float min_x;
+    private float max_x;
+    private float min_y;
+    private float max_y;
+    
+    public slidebar_base_s():base()
+    {
+        this.vertical = true;
+    }
+    
+    public virtual void Start()
+    {
+        this.value = UnityEngine.PlayerPrefs.GetFloat("slider_value");
+    }
+    
+    public virtual void FixedUpdate()
+    {
+        this.x = ((float)UnityEngine.Screen.height) * this.x_koeff;
+        this.y = ((float)UnityEngine.Screen.height) * this.y_koeff;
+        if (!this.vertical) 
+        {
+            this.width = ((float)UnityEngine.Screen.height) * this.width_koeff;
+            this.height = ((float)UnityEngine.Screen.height) * this.height_koeff;
+            this.button_y = this.y;
+            this.button_width = this.width * 0.13f;
+            this.button_height = this.button_width;
+            this.min_x = this.x;
+            this.max_x = this.x + this.width;
+            this.button_x = min_x + ((((this.max_x - this.button_width) - this.min_x)) * this.value);
+        }
+        else
+        {
+            this.width = ((float)UnityEngine.Screen.height) * this.height_koeff;
+            this.height = ((float)UnityEngine.Screen.height) * this.width_koeff;
+            this.button_x = this.x;
+            this.button_height = this.height * 0.13f;
+            this.button_width = this.button_height;
+            this.min_y = this.y;
+            this.max_y = this.y + this.height;
+            this.min_x = this.x;
+            this.max_x = this.x + this.width;
+            this.button_y = min_y + ((((this.max_y - this.button_height) - this.min_y)) * this.value);
+        }
+        switch (UnityEngine.Application.platform)
+        {
+            case UnityEngine.RuntimePlatform.WindowsEditor:
+            case UnityEngine.RuntimePlatform.WindowsPlayer:
+                if ((((((UnityEngine.Input.mousePosition.x > this.min_x) && (UnityEngine.Input.mousePosition.x < this.max_x)) && ((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) > this.y)) && ((UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) < (this.y + this.height))) && UnityEngine.Input.GetMouseButtonDown(0))) 
+                {
+                    this.me_enabled = 1;
+                }
+                if (this.me_enabled == 1) 
+                {
+                    if (!this.vertical) 
+                    {
+                        this.mouse_x = UnityEngine.Input.mousePosition.x - (this.button_width / 2);
+                        if (this.mouse_x < this.min_x) 
+                        {
+                            this.mouse_x = this.min_x;
+                        }
+                        if (this.mouse_x > (this.max_x - this.button_width)) 
+                        {
+                            this.mouse_x = this.max_x - this.button_width;
+                        }
+                        this.button_x = this.mouse_x;
+                    }
+                    else
+                    {
+                        this.mouse_y = (((float)UnityEngine.Screen.height) - UnityEngine.Input.mousePosition.y) - (this.button_height / 2);
+                        if (this.mouse_y < this.min_y) 
+                        {
+                            this.mouse_y = this.min_y;
+                        }
+                        if (this.mouse_y > (this.max_y - this.button_height)) 
+                        {
+                            this.mouse_y = this.max_y - this.button_height;
+                        }
+                        this.button_y = this.mouse_y;
+                    }
+                }
+                if (UnityEngine.Input.GetMouseButtonUp(0)) 
+                {
+                    UnityEngine.PlayerPrefs.SetFloat("slider_value", this.value);
+                    this.me_enabled = 0;
+                }
+                break;
+        }
+        string a = null;
+        if (!this.vertical) 
+        {
+            a = ((this.button_x - this.min_x) / ((this.max_x - this.button_width) - this.min_x)).ToString("#.##");
+        }
+        else
+        {
+            a = ((this.button_y - this.min_y) / ((this.max_y - this.button_height) - this.min_y)).ToString("#.##");
+        }
+        if (a == string.Empty) 
+        {
+            a = "0";
+        }
+        this.value = UnityScript.Lang.UnityBuiltins.parseFloat(a);
+    }
+    
+    public virtual void OnGUI()
+    {
+        if (!this.vertical) 
+        {
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.x, this.y, this.width, this.height), this.slide_back_vertical);
+        }
+        else
+        {
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.x, this.y, this.width, this.height), this.slide_back_horizontal);
+        }
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.button_x, this.button_y, this.button_width, this.button_height), this.slide_button);
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
