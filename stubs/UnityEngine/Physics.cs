@@ -1,0 +1,188 @@
+// Stand-in for the Unity engine (not Unity itself): plain box physics. Colliders are boxes around their transform;
+// Raycast tests them; each fixed step the boxes a Rigidbody overlaps send OnTriggerEnter/Stay/Exit or
+// OnCollisionEnter/Stay/Exit to both sides. MovePosition sets the position; no forces are solved.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum RigidbodyConstraints { None, FreezeRotation = 112 }
+
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity, angularVelocity, centerOfMass;
+        public float mass = 1, drag, angularDrag = 0.05f;
+        public bool isKinematic, useGravity = true, detectCollisions = true;
+        public RigidbodyConstraints constraints;
+        public void ResetInertiaTensor() { }
+        public void MovePosition(Vector3 position) { transform.position = position; }
+        public void MoveRotation(Quaternion rotation) { transform.rotation = rotation; }
+        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
+        public void AddForce(float x, float y, float z, ForceMode mode) { AddForce(new Vector3(x, y, z), mode); }
+        public void AddForce(Vector3 force, ForceMode mode)
+        {
+            if (mode == ForceMode.Impulse) velocity += force / mass;
+            else if (mode == ForceMode.VelocityChange) velocity += force;
+        }
+    }
+
+    public class Collider : Component
+    {
+        public bool enabled = true, isTrigger;
+        public Vector3 center = Vector3.zero, size = Vector3.one;
+        public Rigidbody attachedRigidbody
+        {
+            get { for (Transform t = transform; t != null; t = t.parent) { var rb = t.GetComponent<Rigidbody>(); if (rb) return rb; } return null; }
+        }
+        internal bool Live { get { return enabled && !destroyed && gameObject.activeInHierarchy; } }
+        // The axis-aligned box around the collider's turned box.
+        internal void Box(out Vector3 min, out Vector3 max)
+        {
+            Vector3 c = transform.TransformPoint(center), half = Vector3.Scale(size, transform.lossyScale) / 2;
+            Quaternion q = transform.rotation;
+            Vector3 ax = q * new Vector3(half.x, 0, 0), ay = q * new Vector3(0, half.y, 0), az = q * new Vector3(0, 0, half.z);
+            var e = new Vector3(Math.Abs(ax.x) + Math.Abs(ay.x) + Math.Abs(az.x), Math.Abs(ax.y) + Math.Abs(ay.y) + Math.Abs(az.y), Math.Abs(ax.z) + Math.Abs(ay.z) + Math.Abs(az.z));
+            min = c - e; max = c + e;
+        }
+    }
+    public class BoxCollider : Collider { }
+    public class MeshCollider : Collider { }
+    public class SphereCollider : Collider { }
+
+    public struct ContactPoint
+    {
+        public Vector3 point, normal;
+        public Collider thisCollider, otherCollider;
+    }
+
+    public class Collision
+    {
+        public Collider collider;
+        public Rigidbody rigidbody;
+        public GameObject gameObject { get { return collider.gameObject; } }
+        public Transform transform { get { return collider.transform; } }
+        public ContactPoint[] contacts;
+        public Vector3 relativeVelocity;
+    }
+
+    public struct RaycastHit
+    {
+        public Vector3 point, normal;
+        public float distance;
+        public Collider collider;
+        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
+        public Transform transform { get { return collider != null ? collider.transform : null; } }
+    }
+
+    public static class Physics
+    {
+        public const int IgnoreRaycastLayer = 2;
+        internal static readonly HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
+
+        static IEnumerable<Collider> All()
+        {
+            return PlayerLoop.scene.Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<Collider>()).Where(c => c.enabled).ToList();
+        }
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
+        {
+            hitInfo = new RaycastHit();
+            Vector3 dir = direction.normalized;
+            float best = maxDistance;
+            foreach (Collider c in All())
+            {
+                if (c.gameObject.layer == IgnoreRaycastLayer) continue;
+                // The ray in the collider's own space, against its box.
+                Quaternion inv = Quaternion.Inverse(c.transform.rotation);
+                Vector3 half = Vector3.Scale(c.size, c.transform.lossyScale) / 2;
+                Vector3 o = inv * (origin - c.transform.TransformPoint(c.center)), d = inv * dir;
+                float enter = 0, exit = best;
+                int axis = -1;
+                bool miss = false;
+                for (int i = 0; i < 3 && !miss; i++)
+                {
+                    float h = Math.Abs(half[i]);
+                    if (Math.Abs(d[i]) < 1e-8f) { miss = Math.Abs(o[i]) > h; continue; }
+                    float t1 = (-h - o[i]) / d[i], t2 = (h - o[i]) / d[i];
+                    if (t1 > t2) { float s = t1; t1 = t2; t2 = s; }
+                    if (t1 > enter) { enter = t1; axis = i; }
+                    exit = Math.Min(exit, t2);
+                    miss = enter > exit;
+                }
+                if (miss || enter > best) continue;
+                best = enter;
+                Vector3 n = Vector3.zero;
+                if (axis >= 0) n[axis] = -Math.Sign(d[axis]);
+                hitInfo = new RaycastHit { collider = c, distance = enter, point = origin + dir * enter, normal = c.transform.rotation * n };
+            }
+            return hitInfo.collider != null;
+        }
+
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return Raycast(origin, direction, out RaycastHit hit, maxDistance); }
+
+        static bool Overlap(Collider a, Collider b)
+        {
+            a.Box(out Vector3 amin, out Vector3 amax);
+            b.Box(out Vector3 bmin, out Vector3 bmax);
+            return amin.x <= bmax.x && amax.x >= bmin.x && amin.y <= bmax.y && amax.y >= bmin.y && amin.z <= bmax.z && amax.z >= bmin.z;
+        }
+
+        internal static void Step()
+        {
+            List<Collider> all = All().ToList();
+            var now = new HashSet<(Collider, Collider)>();
+            foreach (Collider a in all)
+            {
+                Rigidbody ra = a.attachedRigidbody;
+                if (ra == null || !ra.detectCollisions) continue;
+                foreach (Collider b in all)
+                {
+                    Rigidbody rb = b.attachedRigidbody;
+                    if (rb == ra || rb != null && now.Contains((b, a)) || !Overlap(a, b)) continue;
+                    now.Add((a, b));
+                    bool entered = !contacts.Contains((a, b)) && !contacts.Contains((b, a));
+                    Notify(a, b, entered ? "Enter" : "Stay");
+                }
+            }
+            foreach (var gone in contacts.Where(p => !now.Contains(p)).ToList())
+                if (gone.Item1.Live && gone.Item2.Live) Notify(gone.Item1, gone.Item2, "Exit");
+            contacts.Clear();
+            contacts.UnionWith(now);
+        }
+
+        static void Notify(Collider a, Collider b, string phase)
+        {
+            if (a.isTrigger || b.isTrigger)
+            {
+                Send(a, "OnTrigger" + phase, b);
+                Send(b, "OnTrigger" + phase, a);
+                return;
+            }
+            Vector3 point = (a.transform.position + b.transform.position) / 2;
+            Send(a, "OnCollision" + phase, Hit(b, a, point));
+            Send(b, "OnCollision" + phase, Hit(a, b, point));
+        }
+
+        static Collision Hit(Collider other, Collider self, Vector3 point)
+        {
+            Rigidbody ro = other.attachedRigidbody, rs = self.attachedRigidbody;
+            return new Collision
+            {
+                collider = other, rigidbody = ro,
+                contacts = new[] { new ContactPoint { point = point, normal = (self.transform.position - other.transform.position).normalized, thisCollider = self, otherCollider = other } },
+                relativeVelocity = (ro != null ? ro.velocity : Vector3.zero) - (rs != null ? rs.velocity : Vector3.zero)
+            };
+        }
+
+        // To the collider's object and, when it is another, to its rigidbody's object, as Unity does.
+        static void Send(Collider c, string message, object arg)
+        {
+            if (!c.Live) return;
+            c.gameObject.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
+            Rigidbody rb = c.attachedRigidbody;
+            if (rb != null && rb.gameObject != c.gameObject) rb.gameObject.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
+        }
+    }
+}
