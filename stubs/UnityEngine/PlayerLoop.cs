@@ -158,6 +158,7 @@ namespace UnityEngine
             object[] args = ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) };
             try { m.Invoke(mb, args); }
             catch (TargetInvocationException e) { LogException(e.InnerException); }
+            catch (ArgumentException e) { LogException(e); }
             return true;
         }
 
