@@ -111,7 +111,7 @@ namespace UnityEngine
                     exit = Math.Min(exit, t2);
                     miss = enter > exit;
                 }
-                if (miss || enter > best) continue;
+                if (miss || axis < 0 || enter > best) continue; // as Unity, a ray starting inside a collider does not hit it
                 best = enter;
                 Vector3 n = Vector3.zero;
                 if (axis >= 0) n[axis] = -Math.Sign(d[axis]);
