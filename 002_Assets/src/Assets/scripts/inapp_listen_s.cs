@@ -1,0 +1,13 @@
+using UnityEngine;
+
+// takes the inapp panel's money purchases (Buy10Money, Buy50Money) and credits the paid ones
+public class inapp_listen_s : MonoBehaviour {
+
+	public void Buy10Money () {
+		if(app_store.buy("money_10k")){ PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 10000); }
+	}
+
+	public void Buy50Money () {
+		if(app_store.buy("money_50k")){ PlayerPrefs.SetInt("money", PlayerPrefs.GetInt("money") + 50000); }
+	}
+}

@@ -1,0 +1,29 @@
+// The in-app panel (inapp prefab) and its purchase listener, shared by scene_shop and scene_garage.
+using UnityEngine;
+using UnityEngine.UI;
+
+public static partial class Scenes
+{
+    /// <summary>The inapp prefab: back, title, money (opening 10k/50k), video button, cancel (bringing a donate button back).</summary>
+    public static GameObject Inapp()
+    {
+        inapp_cancel_s cancel = null;
+        GameObject inapp = Prefab("inapp", go =>
+        {
+            Add<inapp_back_s>(Obj("inapp_back", go));
+            Add<inapp_text1_s>(Obj("inapp_text1", go));
+            Add<inapp_money_s>(Obj("inapp_money", go), m =>
+            {
+                m.inapp_10k = Prefab("inapp_10k", b => Add<inapp_10k_s>(b));
+                m.inapp_50k = Prefab("inapp_50k", b => Add<inapp_50k_s>(b));
+            });
+            Add<Image>(Obj("inapp_video_button", go), i => i.overrideSprite = null);
+            cancel = Add<inapp_cancel_s>(Obj("inapp_cancel", go));
+        });
+        cancel.donate_button = Prefab("donate_button", go => Add<donate_button_s>(go, d => d.inapp = inapp));
+        return inapp;
+    }
+
+    /// <summary>The inapp_listen object that the 10k/50k buttons send their purchases to.</summary>
+    public static void InappListen() { Add<inapp_listen_s>(Obj("inapp_listen")); }
+}
