@@ -13,6 +13,7 @@ public class MissionMenuButtons : MonoBehaviour {
 
     public void StartRace()
     {
+        GameObject.Find("button_start").GetComponent<button_start_s>().press();
     }
 
     public void Garage()

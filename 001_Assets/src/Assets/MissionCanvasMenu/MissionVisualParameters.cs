@@ -49,6 +49,7 @@ public class MissionVisualParameters : MonoBehaviour
         int tempBalance = PlayerPrefs.GetInt("TotalScore");
         tempBalance = tempBalance + tempScore;
         PlayerPrefs.SetInt("TotalScore", tempBalance);
+        PlayerPrefs.SetFloat("LastScore", 0);
         scoreTextGO.GetComponent<Text>().text = "" + tempBalance;
 
         //showing balance

@@ -110,6 +110,7 @@ public class button_start_s : MonoBehaviour
 			mask_y-=(subtraction/2);
 		}
 		
+		line_controller_s = (event_line_controller_s)GameObject.Find("event_lines").GetComponent("event_line_controller_s");
 		event_open = PlayerPrefs.GetInt("event_open");
 		car_mesh_number = PlayerPrefs.GetInt("car_number");
 
