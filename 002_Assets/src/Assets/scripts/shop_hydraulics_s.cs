@@ -28,6 +28,13 @@ public class shop_hydraulics_s : MonoBehaviour {
 	public virtual void Start()
 	{
 		language = PlayerPrefs.GetString("language");
+		car_mesh_number = PlayerPrefs.GetInt("car_number");
+		lvl_hydra = PlayerPrefs.GetInt("lvl_hydra" + car_mesh_number);
+	}
+
+	public virtual void set_hydra(float value)
+	{
+		lvl_hydra = value;
 	}
 	
 	public virtual void Update()
@@ -109,6 +116,7 @@ public class shop_hydraulics_s : MonoBehaviour {
 			}
 		}
 		hydraulics *= 3;
+		hydraulics += hydraulics * 1.3f / 10 * lvl_hydra;
 		curr_value = hydraulics;
 		height = (Screen.height * 0.046f);
 		width = height * 8;

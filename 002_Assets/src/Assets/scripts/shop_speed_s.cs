@@ -28,6 +28,13 @@ public class shop_speed_s : MonoBehaviour {
 	public virtual void Start()
 	{
 		language = PlayerPrefs.GetString("language");
+		car_mesh_number = PlayerPrefs.GetInt("car_number");
+		lvl_engine = PlayerPrefs.GetInt("lvl_engine" + car_mesh_number);
+	}
+
+	public virtual void set_engine(float value)
+	{
+		lvl_engine = value;
 	}
 	
 	public virtual void Update()
@@ -107,6 +114,7 @@ public class shop_speed_s : MonoBehaviour {
 				}
 			}
 		}
+		speed += speed * 0.15f / 10 * lvl_engine;
 		curr_value = speed;
 		height = (Screen.height * 0.046f);
 		width = height * 8;
