@@ -119,6 +119,8 @@ namespace UnityEngine
         public static SystemLanguage systemLanguage = SystemLanguage.English;
         public static int targetFrameRate;
         public static string loadedLevelName { get; internal set; } = "";
+        /// <summary>Where plug-ins keep their files on the device: beside the PlayerPrefs file, set when it is opened.</summary>
+        public static string persistentDataPath { get; internal set; } = ".";
         public static void LoadLevel(string name) { PlayerLoop.RequestLoad(name); }
         public static void Quit() { Debug.Log("Application.Quit"); PlayerLoop.quitRequested = true; }
         public static void OpenURL(string url) { PlayerLoop.Output("OpenURL " + url); }
@@ -151,6 +153,7 @@ namespace UnityEngine
         public static void Open(string path)
         {
             file = path;
+            if (path != null) Application.persistentDataPath = Path.ChangeExtension(Path.GetFullPath(path), ".data");
             values.Clear();
             dirty = false;
             if (path == null || !File.Exists(path)) return;

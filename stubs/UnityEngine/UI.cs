@@ -4,7 +4,7 @@ namespace UnityEngine.UI
 {
     public class Graphic : Behaviour { public Color color = Color.white; }
     public class Text : Graphic { public string text = ""; public int fontSize = 14; }
-    public class Image : Graphic { public Sprite sprite, overrideSprite; public float fillAmount = 1; }
+    public class Image : Graphic { public Sprite sprite; public Sprite overrideSprite { get; set; } public float fillAmount = 1; }
 
     public struct SpriteState
     {

@@ -88,6 +88,7 @@ public class button_sound_s : MonoBehaviour
 			lock_height=height;
 			lock_y=y;
 			lock_x=x+width-lock_width*1.5f;
+			mask_x=x;mask_y=y;mask_width=width;mask_height=height;
 			
 			if(time<5)time++;
 			if(time==5)
@@ -120,6 +121,7 @@ public class button_sound_s : MonoBehaviour
 						}
 					}
 				}
+				if(Application.platform==RuntimePlatform.WindowsEditor)
 				if(Screen.height-Input.mousePosition.y>y)
 				if(Screen.height-Input.mousePosition.y<y+height)
 				if(Input.mousePosition.x>x)

@@ -101,6 +101,8 @@ public class RewardController : MonoBehaviour {
     public void ShowShareReward(string tempNetwork)
     {
         network = tempNetwork;
+        shareButtonPressed = true;
+        firstShareTime = DateTime.Now;
     }
 
     void OnApplicationFocus(bool hasFocus)

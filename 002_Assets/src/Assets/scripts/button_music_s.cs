@@ -87,6 +87,7 @@ public class button_music_s : MonoBehaviour
             lock_height = height;
             lock_y = y;
             lock_x = x + width - lock_width * 1.5f;
+            mask_x = x; mask_y = y; mask_width = width; mask_height = height;
             if (time < 5)
             {
                 time++;
@@ -123,6 +124,7 @@ public class button_music_s : MonoBehaviour
                         }
                     }
                 }
+                if (Application.platform == RuntimePlatform.WindowsEditor)
                 if ((((((Screen.height - Input.mousePosition.y) > y) && (Screen.height - Input.mousePosition.y) < (y + height)) && Input.mousePosition.x > x) && Input.mousePosition.x < (x + width)))
                 {
                     scale = 1.05f;
