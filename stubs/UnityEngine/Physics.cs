@@ -83,7 +83,7 @@ namespace UnityEngine
 
         static IEnumerable<Collider> All()
         {
-            return PlayerLoop.scene.Where(go => go.activeInHierarchy).SelectMany(go => go.GetComponents<Collider>()).Where(c => c.enabled).ToList();
+            return PlayerLoop.scene.SelectMany(go => go.components.OfType<Collider>()).Where(c => c.enabled && !c.destroyed && c.gameObject.activeInHierarchy).ToList();
         }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
