@@ -78,5 +78,9 @@ public class Session
             print("  ui text " + t.name + ": \"" + t.text.Replace("\n", "\\n") + "\"");
         foreach (Image i in UnityEngine.Object.FindObjectsOfType<Image>().Where(i => i.enabled))
             print("  ui image " + i.name + ": " + ((i.overrideSprite ?? i.sprite)?.name ?? "none"));
+        foreach (AudioSource a in UnityEngine.Object.FindObjectsOfType<AudioSource>().Where(a => a.isPlaying))
+            print("  sound " + a.name + ": " + a.clip?.name + " volume " + a.volume.ToString("0.##", CultureInfo.InvariantCulture));
+        foreach (Animator a in UnityEngine.Object.FindObjectsOfType<Animator>())
+            print("  animator " + a.name + ": " + string.Join(", ", a.parameters.Select(p => p.Key + "=" + p.Value)));
     }
 }

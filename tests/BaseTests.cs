@@ -70,6 +70,16 @@ public class BaseTests
     }
 
     [Fact]
+    public void OnGuiLanguageChoiceOutlivesTheNextMenuLoad()
+    {
+        var play = new Play();
+        play.Run("frames 6", "touch 50 670", "frames 2");
+        PlayerLoop.LoadScene("scene_base");
+        play.Run("frames 2");
+        Assert.Equal("rus", PlayerPrefs.GetString("language"));
+    }
+
+    [Fact]
     public void ExitEndsTheProgram()
     {
         Assert.Contains("Application.Quit", new Play().Run("frames 2", "tap button_exit press"));

@@ -48,7 +48,8 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly System.Collections.Generic.Dictionary<string, object> parameters = new System.Collections.Generic.Dictionary<string, object>();
+        /// <summary>Host: the parameters the scripts have set.</summary>
+        public readonly System.Collections.Generic.SortedDictionary<string, object> parameters = new System.Collections.Generic.SortedDictionary<string, object>();
         public void SetInteger(string name, int value) { parameters[name] = value; }
         public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) ? (int)v : 0; }
         public void SetBool(string name, bool value) { parameters[name] = value; }

@@ -135,6 +135,7 @@ public class button_eng_s : UnityEngine.MonoBehaviour
     public virtual new void press()
     {
         UnityEngine.PlayerPrefs.SetString("language", "eng");
+        UnityEngine.PlayerPrefs.SetInt("LanguageHasBeenChanged", 1);
         UnityEngine.GameObject.Find("language_text").SendMessage("update_lang");
         UnityEngine.GameObject.Find("button_play").SendMessage("update_lang");
         UnityEngine.GameObject.Find("button_options").SendMessage("update_lang");

@@ -123,6 +123,7 @@ public class button_rus_s : MonoBehaviour
     public virtual void press()
     {
         PlayerPrefs.SetString("language", "rus");
+        PlayerPrefs.SetInt("LanguageHasBeenChanged", 1);
         GameObject.Find("language_text").SendMessage("update_lang");
         GameObject.Find("button_play").SendMessage("update_lang");
         GameObject.Find("button_options").SendMessage("update_lang");
