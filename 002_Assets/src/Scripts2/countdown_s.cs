@@ -30,7 +30,6 @@ public class countdown_s : MonoBehaviour
 
     public virtual void Start()
     {
-        PlayerPrefs.SetString("language", "rus");
     }
 
     public virtual void FixedUpdate()

@@ -541,7 +541,7 @@ public class finish_gui_s : MonoBehaviour
                 if (score < 0) score = 0;
 			
 			
-				if(PlayerPrefs.GetString("time_for_event"+scene_number.ToString()) =="NOTHING")
+				if(PlayerPrefs.GetString("time_for_event"+scene_number.ToString(), "NOTHING") =="NOTHING")
 				{
 					PlayerPrefs.SetString("time_for_event"+scene_number.ToString(),time);
                     PlayerPrefs.SetString("score_for_event" + scene_number.ToString(), score.ToString());
