@@ -23,6 +23,17 @@ public class ShopTests
     }
 
     [Fact]
+    public void BrowsedCarsShowTheirOwnUpgrades()
+    {
+        var plain = Shop(0);
+        plain.Run(Right, "frames 3");
+        string car1 = Bar(plain, "shop_speed");
+        var play = new Play("scene_shop", "eng", ("language", "eng"), ("lvl_engine0", 10));
+        play.Run("frames 10", Right, "frames 3");
+        Assert.Equal(car1, Bar(play, "shop_speed"));
+    }
+
+    [Fact]
     public void BuyingWithEnoughMoneyLetsTheRaceStart()
     {
         var play = Shop(20000);

@@ -32,6 +32,8 @@ public class shop_camera_s : MonoBehaviour {
 		if(android_right == 1 && car_number < 10) car_number++;
 		speed_s.car_mesh_number = car_number;
 		hydraulics_s.car_mesh_number = car_number;
+		speed_s.set_engine(PlayerPrefs.GetInt("lvl_engine" + car_number)); // the bars show the shown car's own upgrades.
+		hydraulics_s.set_hydra(PlayerPrefs.GetInt("lvl_hydra" + car_number));
 
 		if(android_enter == 1 && GameObject.FindGameObjectsWithTag("tag_message").Length == 0)
 		{
