@@ -177,5 +177,6 @@ public static partial class Scenes
             m.scales = new Vector2(across / (TrackL + 40), -across / (TrackW + 40));
             m.start_coords = m.scales * 20;
         });
+        Combat();
     }
 }
