@@ -89,7 +89,7 @@ public static partial class Scenes
             for (int lane = 1; lane <= 5; lane++)
             {
                 GameObject part = Obj("control_point_part", null, "tag_control_point" + lane);
-                part.transform.position = at + Quaternion.Euler(0, yaw, 0) * Vector3.right * (lane - 3) * 3 + Vector3.up * 0.5f;
+                part.transform.position = at + Quaternion.Euler(0, yaw, 0) * Vector3.right * (lane - 3) * 5 + Vector3.up * 0.5f;
                 Add<control_point_part_s>(part, p => { p.index = i; p.my_base = bases[i]; });
             }
         }
@@ -99,7 +99,7 @@ public static partial class Scenes
         Vector3 Slot(float x) { return Along(-12, out float _) + new Vector3(x, 0.5f, 0); }
         GameObject rot = Prefab("rot_obj", _ => { }), wheelSmoke = Prefab("wheel_smoke", go => Add<ParticleEmitter>(go)), bigExp = Prefab("big_exp", _ => { });
         GameObject car = Obj("player_car");
-        car.transform.position = Slot((LevelRivals[level] - 3) * 3 + 4.5f);
+        car.transform.position = Slot((LevelRivals[level] - 2) * 5);
         GameObject[] meshes = CarParts(car, 11);
         foreach (string part in new[] { "tire_smoke1", "tire_smoke2", "drive_smoke", "nitro_trail", "nitro_trail2" }) Emitter(part, car);
         Add<MeshRenderer>(Obj("lamp_light1", car));
@@ -116,7 +116,7 @@ public static partial class Scenes
         for (int e = 0; e < LevelRivals[level]; e++)
         {
             GameObject enemy = Obj(e == 0 ? "enemy_car" : "enemy_car " + e, null, "tag_enemy");
-            enemy.transform.position = Slot((e - 2) * 3);
+            enemy.transform.position = Slot((e - 2) * 5);
             GameObject[] enemyMeshes = CarParts(enemy, 8);
             Add<AudioSource>(enemy);
             Add<enemy_s>(enemy, s =>
