@@ -61,8 +61,9 @@ namespace UnityEngine
     {
         public Collider collider;
         public Rigidbody rigidbody;
-        public GameObject gameObject { get { return collider.gameObject; } }
-        public Transform transform { get { return collider.transform; } }
+        // As Unity, the other rigidbody's object when it has one, else the collider's.
+        public GameObject gameObject { get { return rigidbody != null ? rigidbody.gameObject : collider.gameObject; } }
+        public Transform transform { get { return gameObject.transform; } }
         public ContactPoint[] contacts;
         public Vector3 relativeVelocity;
     }
