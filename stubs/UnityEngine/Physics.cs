@@ -130,6 +130,18 @@ namespace UnityEngine
             return amin.x <= bmax.x && amax.x >= bmin.x && amin.y <= bmax.y && amax.y >= bmin.y && amin.z <= bmax.z && amax.z >= bmin.z;
         }
 
+        // As Unity's solver does, two rigidbodies' solid boxes are pushed apart (on the ground, along x or z, half each).
+        static void Separate(Collider a, Collider b)
+        {
+            a.Box(out Vector3 amin, out Vector3 amax);
+            b.Box(out Vector3 bmin, out Vector3 bmax);
+            float dx = Math.Min(amax.x - bmin.x, bmax.x - amin.x), dz = Math.Min(amax.z - bmin.z, bmax.z - amin.z);
+            Vector3 d = a.transform.position - b.transform.position;
+            Vector3 push = dx < dz ? new Vector3(d.x < 0 ? -dx : dx, 0, 0) : new Vector3(0, 0, d.z < 0 ? -dz : dz);
+            a.attachedRigidbody.transform.position += push / 2;
+            b.attachedRigidbody.transform.position -= push / 2;
+        }
+
         internal static void Step()
         {
             List<Collider> all = All().ToList();
@@ -145,6 +157,7 @@ namespace UnityEngine
                     now.Add((a, b));
                     bool entered = !contacts.Contains((a, b)) && !contacts.Contains((b, a));
                     Notify(a, b, entered ? "Enter" : "Stay");
+                    if (rb != null && !a.isTrigger && !b.isTrigger) Separate(a, b);
                 }
             }
             foreach (var gone in contacts.Where(p => !now.Contains(p)).ToList())
