@@ -23,8 +23,8 @@ public static partial class Scenes
             v.bestTimeTextGO = Txt("bestTimeValue", canvas); v.bestScoreTextGO = Txt("bestScoreValue", canvas);
             v.bestTimeText = Txt("bestTimeText", canvas); v.bestScoreText = Txt("bestScoreText", canvas);
             v.mapPicture = map;
-            v.prizeMoney = new[] { 0, 600, 600, 1000, 1500, 2000, 2000, 2000, 3000, 3000, 3500, 3500, 3500, 2500, 3500, 3500, 4000, 4500, 4500, 5000, 5000, 5000, 6000, 6000, 6000 };
-            v.lapsNumber = new[] { 3, 2, 1, 3, 2, 3, 1, 2, 3, 3, 4, 5, 3, 1, 3, 4, 4, 2, 2, 6, 4, 3, 5, 4, 6 };
+            v.prizeMoney = (int[])LevelPrize.Clone();
+            v.lapsNumber = (int[])LevelLaps.Clone();
             v.lapsMap = new Sprite[25];
             for (int i = 0; i < 25; i++) v.lapsMap[i] = new Sprite { name = "MissionVisualParameters.lapsMap" + i };
         });

@@ -51,7 +51,6 @@ public static partial class Scenes
 
     static GameObject Emitter(string name, GameObject parent) { GameObject go = Obj(name, parent); Add<ParticleEmitter>(go); return go; }
     static GameObject[] Sounds(string name, int count) { return Enumerable.Range(0, count).Select(i => Sound(name + i)).ToArray(); }
-    static GameObject[] Blanks(string name, int count) { return Enumerable.Range(0, count).Select(i => Prefab(name + i, _ => { })).ToArray(); }
 
     /// <summary>A car's body: the child parts player_car_s and enemy_s look up by name, and its meshes with colliders.</summary>
     static GameObject[] CarParts(GameObject car, int meshes)
@@ -97,7 +96,7 @@ public static partial class Scenes
 
         // The player's car and the opponents in a row behind the finish, each opponent on its lane, the player beside them.
         Vector3 Slot(float x) { return Along(-12, out float _) + new Vector3(x, 0.5f, 0); }
-        GameObject rot = Prefab("rot_obj", _ => { }), wheelSmoke = Prefab("wheel_smoke", go => Add<ParticleEmitter>(go)), bigExp = Prefab("big_exp", _ => { });
+        GameObject rot = Prefab("rot_obj", _ => { }), wheelSmoke = Prefab("wheel_smoke", go => Add<ParticleEmitter>(go));
         GameObject car = Obj("player_car");
         car.transform.position = Slot((LevelRivals[level] - 2) * 5);
         GameObject[] meshes = CarParts(car, 11);
@@ -110,8 +109,7 @@ public static partial class Scenes
             p.meshes = meshes; p.rot_obj = rot; p.wheel_smoke = wheelSmoke; p.armor = 1; p.hydraulics = 1;
             p.skidmark_point = Prefab("skidmark_point", _ => { }); p.skid_trail = Prefab("skid_trail", _ => { });
             p.flare = Prefab("flare", _ => { }, "tag_clash_flare"); p.fallen_smoke = Prefab("fallen_smoke", _ => { });
-            p.bullets = Blanks("player_car.bullets", 11); p.bullets_flash = Blanks("player_car.bullets_flash", 11); p.sound_weapon = Sounds("player_car.sound_weapon", 11);
-            p.big_exp = bigExp; p.end = Prefab("player_car_end", _ => { });
+            p.sound_weapon = Sounds("player_car.sound_weapon", 11);
         });
         for (int e = 0; e < LevelRivals[level]; e++)
         {
@@ -123,9 +121,7 @@ public static partial class Scenes
             {
                 s.meshes = enemyMeshes; s.rot_obj = rot; s.car_mesh_number = level < 5 ? 0 : level < 11 ? 1 : level < 19 ? 2 : 3;
                 s.shot_rel = 100; s.player_is_target_random = 0.5f; s.speed_correction = 0.1f;
-                s.bullet1 = s.bullet2 = s.bullet3 = s.bullet4 = s.bullet5 = s.bullet6 = s.bullet7 = s.bullet8 = Prefab("enemy_car.bullet", _ => { });
-                s.bullets_flash = Blanks("enemy_car.bullets_flash", 8); s.sound_weapon = Sounds("enemy_car.sound_weapon", 8);
-                s.big_exp = bigExp; s.end = Prefab("enemy_car_end", _ => { });
+                s.sound_weapon = Sounds("enemy_car.sound_weapon", 8);
             });
         }
 
