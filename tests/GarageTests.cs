@@ -28,6 +28,9 @@ public class GarageTests
         Assert.True(play.Drawn("scaler_engine.scales1 "));
         Assert.NotEqual(bar, Bar(play, "scaler_speed"));
         Assert.Equal(0, PlayerLoop.errorCount);
+        PlayerLoop.LoadScene("scene0");
+        play.Run("frames 2");
+        Assert.Equal(1, GameObject.Find("player_car").GetComponent<player_car_s>().lvl_engine);
     }
 
     [Fact]
