@@ -19,39 +19,44 @@ public class shop_defense_s : MonoBehaviour {
 	public float max_value;
 	public float curr_value;
 	private float scale;
-	private float lvl_armor;
+	protected float lvl; // уровень апгрейда
+	protected string lvl_key = "lvl_armor";
+	protected float line = 1; // строка полосы на экране
 	public float car_mesh_number;
 	public float armor; // броня машины без апгрейда, как в player_car_s
-	private float defense;
 	private string language;
 
 	public virtual void Start()
 	{
 		language = PlayerPrefs.GetString("language");
 		car_mesh_number = PlayerPrefs.GetInt("car_number");
-		lvl_armor = PlayerPrefs.GetInt("lvl_armor" + car_mesh_number);
+		lvl = PlayerPrefs.GetInt(lvl_key + car_mesh_number);
 	}
 
 	public virtual void set_armor(float value)
 	{
-		lvl_armor = value;
+		lvl = value;
+	}
+
+	public virtual float get_value() // броня по правилу player_car_s
+	{
+		float defense = armor + car_mesh_number * 0.4f;
+		return defense + defense * 1.3f / 10 * lvl;
 	}
 	
 	public virtual void Update()
 	{
-		defense = armor + car_mesh_number * 0.4f;
-		defense += defense * 1.3f / 10 * lvl_armor;
-		curr_value = defense;
+		curr_value = get_value();
 		height = (Screen.height * 0.046f);
 		width = height * 8;
 		one_pix = height * 0.5f;
 		x = Screen.width - width - one_pix;
-		y = one_pix + height * 1;
+		y = one_pix + height * line;
 		height2 = (Screen.height * 0.046f);
 		width2 = height2 * 8;
 		one_pix = height2 * 0.5f;
 		x2 = Screen.width - width2 - one_pix / 2;
-		y2 = height * 1 + one_pix * 1.4f;
+		y2 = height * line + one_pix * 1.4f;
 		width2 -= one_pix;
 		height2 -= one_pix * 0.82f;
 		scale = curr_value/max_value;

@@ -2,78 +2,21 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class shop_friction_s : MonoBehaviour {
-	public Texture2D image_back;
-	public Texture2D image_up;
-	public Texture2D text;
-	public Texture2D text_rus;
-	private float width;
-	private float height;
-	private float x;
-	private float y;
-	private float width2;
-	private float height2;
-	private float x2;
-	private float y2;
-	private float one_pix;
-	public float max_value;
-	public float curr_value;
-	private float scale;
-	private float lvl_tire;
-	public float car_mesh_number;
-	private float friction;
-	private string language;
-
-	public virtual void Start()
+public class shop_friction_s : shop_defense_s { // полоса сцепления: как полоса брони, по правилу шин player_car_s
+	public shop_friction_s()
 	{
-		language = PlayerPrefs.GetString("language");
-		car_mesh_number = PlayerPrefs.GetInt("car_number");
-		lvl_tire = PlayerPrefs.GetInt("lvl_tire" + car_mesh_number);
+		lvl_key = "lvl_tire";
+		line = 2;
 	}
 
 	public virtual void set_tire(float value)
 	{
-		lvl_tire = value;
+		lvl = value;
 	}
-	
-	public virtual void Update()
+
+	public override float get_value()
 	{
-		friction = 0.1f + car_mesh_number * 0.005f;
-		friction += friction * 0.4f / 10 * lvl_tire;
-		curr_value = friction;
-		height = (Screen.height * 0.046f);
-		width = height * 8;
-		one_pix = height * 0.5f;
-		x = Screen.width - width - one_pix;
-		y = one_pix + height * 2;
-		height2 = (Screen.height * 0.046f);
-		width2 = height2 * 8;
-		one_pix = height2 * 0.5f;
-		x2 = Screen.width - width2 - one_pix / 2;
-		y2 = height * 2 + one_pix * 1.4f;
-		width2 -= one_pix;
-		height2 -= one_pix * 0.82f;
-		scale = curr_value/max_value;
-		y += one_pix * 3;
-		y2 += one_pix * 3;
-	}
-	
-	public virtual void OnGUI()
-	{
-		GUI.DrawTexture(new Rect(x, y, width, height), image_back);
-		if (!(scale <= 0))
-		{
-			GUIUtility.ScaleAroundPivot(new Vector2(scale, 1), new Vector2(x2, y2));
-			GUI.DrawTexture(new Rect(x2, y2, width2, height2), image_up);
-		}
-		GUI.matrix = Matrix4x4.identity;
-		if (language == "eng")
-		{
-			GUI.DrawTexture(new Rect(x, y, width, height), text);
-		}
-		else
-		{
-			GUI.DrawTexture(new Rect(x, y, width, height), text_rus);
-		}
+		float friction = 0.1f + car_mesh_number * 0.005f;
+		return friction + friction * 0.4f / 10 * lvl;
 	}
 }
