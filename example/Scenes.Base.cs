@@ -16,8 +16,7 @@ public static partial class Scenes
         Add<button_eng_s>(Obj("button_eng"));
         Add<button_leaderboard_s>(Obj("button_leaderboard"));
         Add<button_cheat_s>(Obj("button_cheat"));
-        Add<music_controller_s>(Obj("music_controller"), m => { m.in_menu = true; m.music = new[] { new AudioClip { name = "music_controller.music0" } }; });
-        Add<AudioSource>(GameObject.Find("music_controller"));
+        MusicController(true);
         MenuMusic();
         Add<leaderboard_plugin>(Obj("plugin_controller"));
         Add<progress_plugin>(Obj("id_plugin"));

@@ -17,7 +17,7 @@ public static partial class Scenes
                 m.inapp_10k = Prefab("inapp_10k", b => Add<inapp_10k_s>(b));
                 m.inapp_50k = Prefab("inapp_50k", b => Add<inapp_50k_s>(b));
             });
-            Add<Image>(Obj("inapp_video_button", go), i => i.overrideSprite = null);
+            Add<Image>(Obj("inapp_video_button", go));
             cancel = Add<inapp_cancel_s>(Obj("inapp_cancel", go));
         });
         cancel.donate_button = Prefab("donate_button", go => Add<donate_button_s>(go, d => d.inapp = inapp));

@@ -139,9 +139,7 @@ public static partial class Scenes
         Add<speed_blur_s>(realCamera);
         Add<AudioSource>(Obj("Siren"));
         Add<sound_engine_s>(Obj("sound_engine"));
-        GameObject music = Obj("music_controller");
-        Add<AudioSource>(music);
-        Add<music_controller_s>(music, m => m.music = new[] { new AudioClip { name = "music_controller.music0" } });
+        MusicController(false);
 
         // The race's OnGUI: standings, laps, countdown, messages and pause.
         GameObject gui = Obj("gui");

@@ -23,7 +23,7 @@ public static partial class Scenes
         InappListen();
 
         GameObject iap = Obj("IAPScreenController"), main = Obj("MainScreen", iap), adv = Obj("AdvScreen", iap);
-        Add<Image>(adv, i => i.overrideSprite = null);
+        Add<Image>(adv);
         adv.SetActive(false);
         Add<IAPScreenController>(iap, c => { c.MainScreen = main; c.AdvScreen = adv; });
         Add<donate_button_s>(Obj("donate_button", main), d => d.inapp = inapp);

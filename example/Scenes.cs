@@ -111,6 +111,14 @@ public static partial class Scenes
         }, "tag_options");
     }
 
+    /// <summary>The scene's music player (music_controller_s with its AudioSource); in the menu it plays the menu tune.</summary>
+    static void MusicController(bool inMenu)
+    {
+        GameObject music = Obj("music_controller");
+        Add<AudioSource>(music);
+        Add<music_controller_s>(music, m => { m.in_menu = inMenu; m.music = new[] { new AudioClip { name = "music_controller.music0" } }; });
+    }
+
     /// <summary>The menu music, kept across the menu scenes by MenuMusicController.</summary>
     public static void MenuMusic()
     {
