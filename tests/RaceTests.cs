@@ -80,6 +80,24 @@ public class RaceTests
         for (int i = 0; i < 4; i++) Assert.True(play.Drawn("label \"    " + (i + 1) + ": " + order[i] + "\""));
     }
 
+    // Full throttle without steering runs off the end of the road: the car falls, is put back at its last control point
+    // and races on; an opponent killed before its first control point comes back above the finish and lands.
+    [Fact]
+    public void ACarOffTheRoadFallsAndComesBackAndAKilledOpponentLands()
+    {
+        var play = Race("scene0");
+        var car = Car();
+        play.Run("frames 340", "tap enemy_car hp_down 5", "key w 350", "frames 400");
+        Assert.True(car.transform.position.y < 0 && car.transform.position.z > 260);
+        play.Run("frames 250");
+        Assert.Equal(0.6f, car.transform.position.y, 1);
+        Assert.True(car.transform.position.z < 260);
+        Assert.Equal(0.6f, GameObject.Find("enemy_car").transform.position.y, 1);
+        float passed = car.passed_point;
+        play.Run("key w 300", "key d 40", "frames 300");
+        Assert.True(car.passed_point > passed && car.transform.position.y > 0);
+    }
+
     [Fact]
     public void TwoLapsEndInTheResultsAndTheTapSavesTheWin()
     {

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (not Unity itself): plain box physics. Colliders are boxes around their transform;
-// Raycast tests them; each fixed step the boxes a Rigidbody overlaps send OnTriggerEnter/Stay/Exit or
+// Raycast tests them; each fixed step a Rigidbody that is not kinematic moves by its velocity, and a solid box with no
+// Rigidbody (the road, a ramp) stops it; then the boxes a Rigidbody overlaps send OnTriggerEnter/Stay/Exit or
 // OnCollisionEnter/Stay/Exit to both sides. MovePosition sets the position; no forces are solved.
 using System;
 using System.Collections.Generic;
@@ -142,9 +143,45 @@ namespace UnityEngine
             b.attachedRigidbody.transform.position -= push / 2;
         }
 
+        // How far a body moves between two looks for what stops it, and how deep it is left in the box that stopped it,
+        // so that it still touches it.
+        const float Piece = 0.5f, Skin = 0.001f;
+
+        // As Unity: the body moves by its velocity; a solid box with no Rigidbody stops it, pushing it out the shortest
+        // way, and takes the part of its velocity that goes into the box.
+        static void Move(Rigidbody body, List<Collider> all)
+        {
+            Vector3 move = body.velocity * Time.fixedDeltaTime;
+            int pieces = (int)Math.Ceiling(move.magnitude / Piece);
+            for (int k = 0; k < pieces; k++)
+            {
+                body.transform.position += move / pieces;
+                foreach (Collider a in all.Where(c => !c.isTrigger && c.attachedRigidbody == body))
+                    foreach (Collider b in all.Where(c => !c.isTrigger && c.attachedRigidbody == null && Overlap(a, c)))
+                    {
+                        a.Box(out Vector3 amin, out Vector3 amax);
+                        b.Box(out Vector3 bmin, out Vector3 bmax);
+                        int axis = 0;
+                        float depth = float.MaxValue, way = 0;
+                        for (int i = 0; i < 3; i++)
+                        {
+                            if (bmax[i] - amin[i] < depth) { depth = bmax[i] - amin[i]; axis = i; way = 1; }
+                            if (amax[i] - bmin[i] < depth) { depth = amax[i] - bmin[i]; axis = i; way = -1; }
+                        }
+                        Vector3 p = body.transform.position, v = body.velocity;
+                        p[axis] += way * Math.Max(0, depth - Skin);
+                        if (v[axis] * way < 0) v[axis] = move[axis] = 0;
+                        body.transform.position = p;
+                        body.velocity = v;
+                    }
+            }
+        }
+
         internal static void Step()
         {
             List<Collider> all = All().ToList();
+            foreach (Rigidbody body in PlayerLoop.scene.SelectMany(go => go.components.OfType<Rigidbody>()).Where(r => !r.isKinematic && !r.destroyed && r.gameObject.activeInHierarchy).ToList())
+                Move(body, all);
             var now = new HashSet<(Collider, Collider)>();
             foreach (Collider a in all)
             {
