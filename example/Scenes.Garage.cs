@@ -6,7 +6,7 @@ public static partial class Scenes
     static partial void Garage()
     {
         GameObject message = Message(), inapp = Inapp();
-        InappListen();
+        InappScreens(inapp);
         MenuMusic();
         Add<money_back_s>(Obj("money_back"));
         string[] infos = { "armor", "engine", "hydraulics", "nitro", "tires", "weapon" };
@@ -34,7 +34,6 @@ public static partial class Scenes
         Add<shop_hydraulics_s>(Obj("scaler_hydraulics", flat), b => b.max_value = 3);
         Add<shop_friction_s>(Obj("scaler_friction", flat), b => b.max_value = 0.25f);
 
-        Add<donate_button_s>(Obj("donate_button", Obj("MainScreen")), d => d.inapp = inapp);
         GameObject decor = Obj("car_decor");
         Add<car_decor_s>(decor, c => { c.cars = new GameObject[11]; for (int i = 0; i < 11; i++) c.cars[i] = Obj("car" + i, decor); });
         Add<button_to_missions_s>(Obj("button_to_missions"));

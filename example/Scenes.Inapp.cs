@@ -24,6 +24,16 @@ public static partial class Scenes
         return inapp;
     }
 
-    /// <summary>The inapp_listen object that the 10k/50k buttons send their purchases to.</summary>
-    public static void InappListen() { Add<inapp_listen_s>(Obj("inapp_listen")); }
+    /// <summary>The scene's side of the panel: the inapp_listen object that the 10k/50k buttons send their purchases to, and
+    /// the IAPScreenController of the video button's OnClick with its MainScreen (holding the donate button that opens
+    /// the panel) and its AdvScreen (the wait for a video, hidden).</summary>
+    public static void InappScreens(GameObject inapp)
+    {
+        Add<inapp_listen_s>(Obj("inapp_listen"));
+        GameObject iap = Obj("IAPScreenController"), main = Obj("MainScreen", iap), adv = Obj("AdvScreen", iap);
+        Add<Image>(adv);
+        adv.SetActive(false);
+        Add<IAPScreenController>(iap, c => { c.MainScreen = main; c.AdvScreen = adv; });
+        Add<donate_button_s>(Obj("donate_button", main), d => d.inapp = inapp);
+    }
 }

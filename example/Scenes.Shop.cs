@@ -1,6 +1,5 @@
 // scene_shop: the cars on sale, their stat bars, the shop's buttons, the donate button and the in-app panel.
 using UnityEngine;
-using UnityEngine.UI;
 
 public static partial class Scenes
 {
@@ -20,12 +19,6 @@ public static partial class Scenes
         Add<shop_speed_s>(Obj("shop_speed"), s => s.max_value = 0.4f);
         Add<shop_hydraulics_s>(Obj("shop_hydraulics"), s => s.max_value = 1.2f);
         Add<button_to_missions_s>(Obj("button_to_missions"));
-        InappListen();
-
-        GameObject iap = Obj("IAPScreenController"), main = Obj("MainScreen", iap), adv = Obj("AdvScreen", iap);
-        Add<Image>(adv);
-        adv.SetActive(false);
-        Add<IAPScreenController>(iap, c => { c.MainScreen = main; c.AdvScreen = adv; });
-        Add<donate_button_s>(Obj("donate_button", main), d => d.inapp = inapp);
+        InappScreens(inapp);
     }
 }
