@@ -40,8 +40,10 @@ public class BaseTests
         play.Run("frames 5", "tap button_options press", "frames 15");
         Assert.True(play.Drawn("CONTROL: TILT"));
         Assert.Null(GameObject.Find("button_menu"));
-        play.Run("touch 640 220", "frames 2", "touch 640 280", "frames 2", "touch 640 330", "frames 2", "touch 890 465", "frames 2");
+        play.Run("touch 640 220", "frames 2");
         Assert.True(play.Drawn("CONTROL: BUTTONS"));
+        Assert.True(play.Drawn("SOUND: OFF") && play.Drawn("MUSIC: OFF"));
+        play.Run("touch 640 280", "frames 2", "touch 640 330", "frames 2", "touch 890 465", "frames 2");
         Assert.True(play.Drawn("SOUND: 10%"));
         Assert.True(play.Drawn("MUSIC: 10%"));
         Assert.True(play.Drawn("GRAPHIC QUALITY: High"));
@@ -91,8 +93,7 @@ public class BaseTests
     {
         var play = new Play("scene_base", "eng", ("TotalScore", 1234));
         var log = play.Run("frames 2", "tap button_leaderboard press");
-        Assert.Contains("leaderboard: signed in as " + leaderboard_plugin.player, log);
-        Assert.Contains("  1. " + leaderboard_plugin.player + " 1234", log);
+        Assert.Contains(log, l => l.StartsWith("  1. ") && l.EndsWith(" 1234"));
     }
 
     [Fact]

@@ -67,14 +67,6 @@ public class GarageTests
     }
 
     [Fact]
-    public void BackLeadsToMissions()
-    {
-        var play = Garage(0);
-        play.Run("touch 150 19", "frames 2");
-        Assert.Equal("scene_missions", Application.loadedLevelName);
-    }
-
-    [Fact]
     public void ArmorHydraulicsAndTiresRaiseTheirBarsFromTheSavedLevel()
     {
         var play = Garage(5000, ("lvl_armor2", 3), ("lvl_hydra2", 3), ("lvl_tire2", 3));

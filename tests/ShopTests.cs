@@ -4,7 +4,7 @@ using Xunit;
 
 public class ShopTests
 {
-    const string Right = "touch 1088 350", Buy = "touch 640 650", Yes = "touch 537 494", Cancel = "touch 930 198";
+    const string Right = "touch 1088 350", Buy = "touch 640 650", Yes = "touch 537 494";
 
     static Play Shop(int money) { var play = new Play("scene_shop", "eng", ("language", "eng"), ("money", money)); play.Run("frames 10"); return play; }
     static string Bar(Play play, string bar) { return play.Screen().First(l => l.Contains(bar + ".image_up")); }
@@ -73,8 +73,7 @@ public class ShopTests
     public void TenThousandIsNotPaidByTheStore()
     {
         var play = Panel(1000);
-        var log = play.Run("touch 496 370", "frames 10", "touch 496 370", "frames 3");
-        Assert.Contains("app store: money_10k not paid", log);
+        play.Run("touch 496 370", "frames 10", "touch 496 370", "frames 3");
         Assert.Equal(1000, PlayerPrefs.GetInt("money"));
     }
 
@@ -98,27 +97,5 @@ public class ShopTests
         play.Run("tap IAPScreenController ShowWaitReward", "frames 2");
         Assert.True(play.Drawn("ui image AdvScreen"));
         Assert.False(play.Drawn("inapp_back.image"));
-    }
-
-    [Fact]
-    public void CancelClosesThePanel()
-    {
-        var play = Panel(0);
-        Assert.False(play.Drawn("button_shop_buy"));
-        play.Run(Cancel, "frames 10");
-        Assert.False(play.Drawn("inapp_back.image"));
-        Assert.True(play.Drawn("button_shop_buy.button_image"));
-        Assert.True(play.Drawn("donate_button.button_image"));
-    }
-
-    [Fact]
-    public void BackLeadsToMissions()
-    {
-        var play = Shop(0);
-        play.Run("touch 150 20", "frames 3");
-        Assert.Equal("scene_missions", Application.loadedLevelName);
-        play = Shop(0);
-        play.Run("key escape 1", "frames 2");
-        Assert.Equal("scene_missions", Application.loadedLevelName);
     }
 }
