@@ -4,29 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-
-    public class GUIStyleState
-    {
-        public Color textColor = Color.black;
-        public Texture2D background;
-    }
-
-    public class GUIStyle
-    {
-        public int fontSize;
-        public Font font;
-        public FontStyle fontStyle;
-        public TextAnchor alignment;
-        public bool wordWrap, richText;
-        public GUIStyleState normal = new GUIStyleState();
-        public GUIStyle() { }
-        public GUIStyle(GUIStyle other) { if (other != null) { fontSize = other.fontSize; font = other.font; fontStyle = other.fontStyle; alignment = other.alignment; wordWrap = other.wordWrap; normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background }; } }
-    }
-
-    public class Font : Object { }
+    public class GUIStyle { }
 
     public static class GUI
     {
@@ -36,7 +14,6 @@ namespace UnityEngine
             public string texture, text;
             public Rect rect;
             public int depth;
-            public Color color;
             public override string ToString() { return (texture != null ? "texture " + texture : "label \"" + text.Replace("\n", "\\n") + "\"") + " " + rect; }
         }
 
@@ -58,17 +35,13 @@ namespace UnityEngine
 
         public static void DrawTexture(Rect position, Texture image)
         {
-            if (image != null) draws.Add(new Draw { texture = image.name, rect = Screen(position), depth = depth, color = color });
+            if (image != null) draws.Add(new Draw { texture = image.name, rect = Screen(position), depth = depth });
         }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { DrawTexture(position, image); }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { DrawTexture(position, image); }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { DrawTexture(position, image); }
         public static void Label(Rect position, string text) { Label(position, text, null); }
         public static void Label(Rect position, string text, GUIStyle style)
         {
-            draws.Add(new Draw { text = text ?? "", rect = Screen(position), depth = depth, color = color });
+            draws.Add(new Draw { text = text ?? "", rect = Screen(position), depth = depth });
         }
-        public static void Label(Rect position, Texture image) { DrawTexture(position, image); }
     }
 
     public static class GUIUtility

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity itself): Input, Screen, Time, Application, PlayerPrefs (kept in a file),
-// Debug, QualitySettings and SceneManagement. The host sets what a device would: keys, taps, tilt, wheel, screen size.
+// Debug and SceneManagement. The host sets what a device would: keys, taps, tilt, wheel, screen size.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -10,17 +10,16 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None, Backspace, Tab, Return, Escape, Space,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow, DownArrow, RightArrow, LeftArrow, F1, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
+        Return, Escape, Space,
+        A, C, D, P, S, W,
+        UpArrow, DownArrow, RightArrow, LeftArrow, F11,
         RightShift, LeftShift, Joystick1Button1, Joystick1Button2
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Ended }
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
     }
@@ -87,17 +86,13 @@ namespace UnityEngine
             if (index >= touchCount) throw new ArgumentException("Index out of bounds.");
             return new Touch { position = tap, phase = tapFrame == 1 ? TouchPhase.Began : TouchPhase.Ended };
         }
-        public static Touch[] touches { get { return Enumerable.Range(0, touchCount).Select(GetTouch).ToArray(); } }
         public static float GetAxis(string axis) { return axis == "Mouse ScrollWheel" ? wheel : 0; }
     }
 
     public static class Screen
     {
         public static int width = 1280, height = 720;
-        public static int sleepTimeout;
     }
-
-    public static class SleepTimeout { public const int NeverSleep = -1; }
 
     public static class Time
     {
@@ -105,12 +100,10 @@ namespace UnityEngine
         public static float timeScale = 1;
         public static float deltaTime { get { return step * timeScale; } }
         public static float fixedDeltaTime { get { return step; } }
-        public static float time { get { return PlayerLoop.time; } }
-        public static int frameCount { get { return PlayerLoop.frameCount; } }
     }
 
-    public enum RuntimePlatform { WindowsEditor, WindowsPlayer, Android, IPhonePlayer }
-    public enum SystemLanguage { English, Russian, Ukrainian, Belarusian, Unknown }
+    public enum RuntimePlatform { WindowsEditor, WindowsPlayer, Android }
+    public enum SystemLanguage { English, Russian, Ukrainian, Belarusian }
 
     public static class Application
     {
@@ -126,22 +119,11 @@ namespace UnityEngine
         public static void OpenURL(string url) { PlayerLoop.Output("OpenURL " + url); }
     }
 
-    public static class QualitySettings
-    {
-        public static int currentLevel;
-        public static void SetQualityLevel(int index) { currentLevel = index; }
-        public static void SetQualityLevel(int index, bool applyExpensiveChanges) { currentLevel = index; }
-        public static int GetQualityLevel() { return currentLevel; }
-    }
-
     public static class Debug
     {
         public static void Log(object message) { PlayerLoop.Output(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Log(message); }
         public static void LogError(object message) { Log(message); }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
     }
 
     public static class PlayerPrefs
@@ -187,19 +169,15 @@ namespace UnityEngine
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); dirty = true; }
         public static void DeleteAll() { values.Clear(); dirty = true; }
     }
 }
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene { public string name; }
-
     public static class SceneManager
     {
         public static void LoadScene(string sceneName) { PlayerLoop.RequestLoad(sceneName); }
-        public static Scene GetActiveScene() { return new Scene { name = Application.loadedLevelName }; }
     }
 }
 

@@ -22,7 +22,6 @@ namespace UnityEngine
 
         public static int frameCount { get; private set; }
         public static float time { get; private set; }
-        public static bool inFixedUpdate { get; private set; }
         /// <summary>Builds the named scene's objects; set by the host.</summary>
         public static Action<string> SceneBuilder = name => Debug.Log("No builder for scene " + name);
         /// <summary>Where Debug.Log lines, OpenURL addresses and script errors go.</summary>
@@ -43,7 +42,6 @@ namespace UnityEngine
         public static GameObject Asset(GameObject go)
         {
             scene.Remove(go);
-            go.asset = true;
             foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>()) behaviours.Remove(mb);
             foreach (Transform child in go.transform.children) Asset(child.gameObject);
             return go;
@@ -63,10 +61,8 @@ namespace UnityEngine
                 if (!mb.started && mb.gameObject.createdFrame < frameCount && Live(mb)) { mb.started = true; Call(mb, "Start"); }
             if (Time.timeScale != 0)
             {
-                inFixedUpdate = true;
                 Each("FixedUpdate");
                 Physics.Step();
-                inFixedUpdate = false;
             }
             Each("Update");
             time += Time.deltaTime;

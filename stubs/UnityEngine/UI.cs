@@ -2,15 +2,15 @@
 // host prints (active texts and images).
 namespace UnityEngine.UI
 {
-    public class Graphic : Behaviour { public Color color = Color.white; }
-    public class Text : Graphic { public string text = ""; public int fontSize = 14; }
-    public class Image : Graphic { public Sprite sprite; public Sprite overrideSprite { get; set; } public float fillAmount = 1; }
+    public class Graphic : Behaviour { }
+    public class Text : Graphic { public string text = ""; }
+    public class Image : Graphic { public Sprite sprite; public Sprite overrideSprite { get; set; } }
 
     public struct SpriteState
     {
-        public Sprite highlightedSprite, pressedSprite, disabledSprite;
+        public Sprite highlightedSprite, pressedSprite;
     }
 
-    public class Selectable : Behaviour { public bool interactable = true; public SpriteState spriteState; }
+    public class Selectable : Behaviour { public SpriteState spriteState; }
     public class Button : Selectable { }
 }
