@@ -1,4 +1,4 @@
-// One play session: starts the player on a scene and carries out the typed commands of PLAN.md.
+// One play session: starts the player on a scene and carries out the typed commands (the README lists them).
 using System;
 using System.Globalization;
 using System.Linq;

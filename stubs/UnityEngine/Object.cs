@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity itself): Object, GameObject, Component, Transform, Behaviour and
-// MonoBehaviour, with the registry, Find, components, SendMessage and Instantiate that PLAN.md asks for.
+// MonoBehaviour, with the scene's registry, Find, components, SendMessage and Instantiate as the scripts call them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
