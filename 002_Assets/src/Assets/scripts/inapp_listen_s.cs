@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// takes the inapp panel's money purchases (Buy10Money, Buy50Money) and credits the paid ones
+// принимает покупки денег с панели inapp (Buy10Money, Buy50Money) и начисляет оплаченные.
 public class inapp_listen_s : MonoBehaviour {
 
 	public void Buy10Money () {

@@ -38,7 +38,7 @@ public class shop_defense_s : MonoBehaviour {
 		lvl = value;
 	}
 
-	public virtual float get_value() // броня по правилу player_car_s
+	protected virtual float get_value() // броня по правилу player_car_s
 	{
 		float defense = armor + car_mesh_number * 0.4f;
 		return defense + defense * 1.3f / 10 * lvl;

@@ -14,7 +14,7 @@ public class shop_friction_s : shop_defense_s { // полоса сцеплени
 		lvl = value;
 	}
 
-	public override float get_value()
+	protected override float get_value()
 	{
 		float friction = 0.1f + car_mesh_number * 0.005f;
 		return friction + friction * 0.4f / 10 * lvl;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class info_drawer_s : MonoBehaviour {
-	public Texture2D[] info;     // 1 armor, 2 engine, 3 hydraulics, 4 nitro, 5 tires, 6 weapon
+	public Texture2D[] info;     // 1 броня, 2 двигатель, 3 гидравлика, 4 нитро, 5 шины, 6 оружие
 	public Texture2D[] info_rus;
 	private int curr_info;
 	private string language;

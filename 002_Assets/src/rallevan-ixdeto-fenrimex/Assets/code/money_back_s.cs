@@ -10,7 +10,7 @@ public class money_back_s : MonoBehaviour {
 	private float x;
 	private float y;
 
-	public virtual void Update() { // the wallet follows the saved money, so a paid in-app purchase shows at once.
+	public virtual void Update() { // кошелёк следит за сохранёнными деньгами, поэтому оплаченная покупка видна сразу.
 		money = PlayerPrefs.GetInt("money");
 	}
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
-// the shop: the left/right/buy buttons set its android_* flags for one frame; shows cars 0..10 on the stat bars
-// and sells the shown car through message_s (yes/no), opening the inapp panel when the money is short
+// магазин: кнопки влево/вправо/купить ставят его флаги android_* на один кадр; показывает машины 0..10 на полосах
+// и продаёт показанную машину через message_s (да/нет), а когда денег не хватает - открывает панель inapp.
 [System.Serializable]
 public class shop_camera_s : MonoBehaviour {
 	public int[] prices_int;
@@ -21,18 +21,18 @@ public class shop_camera_s : MonoBehaviour {
 	private GameObject my_message;
 	private string language;
 
-	public void Start () {
+	public virtual void Start () {
 		language = PlayerPrefs.GetString("language");
 		speed_s = GameObject.Find("shop_speed").GetComponent<shop_speed_s>();
 		hydraulics_s = GameObject.Find("shop_hydraulics").GetComponent<shop_hydraulics_s>();
 	}
 
-	public void Update () {
+	public virtual void Update () {
 		if(android_left == 1 && car_number > 0) car_number--;
 		if(android_right == 1 && car_number < 10) car_number++;
 		speed_s.car_mesh_number = car_number;
 		hydraulics_s.car_mesh_number = car_number;
-		speed_s.set_engine(PlayerPrefs.GetInt("lvl_engine" + car_number)); // the bars show the shown car's own upgrades.
+		speed_s.set_engine(PlayerPrefs.GetInt("lvl_engine" + car_number)); // полосы показывают апгрейды самой показанной машины.
 		hydraulics_s.set_hydra(PlayerPrefs.GetInt("lvl_hydra" + car_number));
 
 		if(android_enter == 1 && GameObject.FindGameObjectsWithTag("tag_message").Length == 0)
@@ -60,11 +60,11 @@ public class shop_camera_s : MonoBehaviour {
 		m_result = "";
 	}
 
-	public void OnGUI () {
+	public virtual void OnGUI () {
 		GUI.Label(new Rect(Screen.width * 0.4f, Screen.height * 0.7f, Screen.width * 0.2f, Screen.height * 0.08f), prices_int[car_number] + "$");
 	}
 
-	public void message_result(string value) {
+	public virtual void message_result(string value) {
 		m_result = value;
 	}
 }
