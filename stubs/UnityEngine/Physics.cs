@@ -1,47 +1,39 @@
 // Stand-in for the Unity engine (not Unity itself): plain box physics. Colliders are boxes around their transform;
-// Raycast tests them; each fixed step a Rigidbody that is not kinematic moves by its velocity, and a solid box with no
-// Rigidbody (the road, a ramp) stops it; then the boxes a Rigidbody overlaps send OnTriggerEnter/Stay/Exit or
-// OnCollisionEnter/Stay/Exit to both sides. MovePosition sets the position; no forces are solved.
+// Raycast tests them; each fixed step a Rigidbody moves by its velocity, and a solid box with no Rigidbody (the road, a
+// ramp) stops it; then the boxes a Rigidbody overlaps send OnTriggerEnter/Stay/Exit or OnCollisionEnter/Stay/Exit to
+// both sides. MovePosition sets the position; no forces are solved.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-    public enum RigidbodyConstraints { None, FreezeRotation = 112 }
+    public enum ForceMode { Impulse }
+    public enum RigidbodyConstraints { None }
 
     public class Rigidbody : Component
     {
-        public Vector3 velocity, angularVelocity, centerOfMass;
-        public float mass = 1, drag, angularDrag = 0.05f;
-        public bool isKinematic, useGravity = true, detectCollisions = true;
+        public Vector3 velocity;
+        public float mass = 1, drag;
         public RigidbodyConstraints constraints;
         public void ResetInertiaTensor() { }
         public void MovePosition(Vector3 position) { transform.position = position; }
-        public void MoveRotation(Quaternion rotation) { transform.rotation = rotation; }
-        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-        public void AddForce(float x, float y, float z, ForceMode mode) { AddForce(new Vector3(x, y, z), mode); }
-        public void AddForce(Vector3 force, ForceMode mode)
-        {
-            if (mode == ForceMode.Impulse) velocity += force / mass;
-            else if (mode == ForceMode.VelocityChange) velocity += force;
-        }
+        public void AddForce(float x, float y, float z, ForceMode mode) { velocity += new Vector3(x, y, z) / mass; }
     }
 
     public class Collider : Component
     {
-        public bool enabled = true, isTrigger;
-        public Vector3 center = Vector3.zero, size = Vector3.one;
+        public bool isTrigger;
+        public Vector3 size = Vector3.one;
         public Rigidbody attachedRigidbody
         {
             get { for (Transform t = transform; t != null; t = t.parent) { var rb = t.GetComponent<Rigidbody>(); if (rb) return rb; } return null; }
         }
-        internal bool Live { get { return enabled && !destroyed && gameObject.activeInHierarchy; } }
+        internal bool Live { get { return !destroyed && gameObject.activeInHierarchy; } }
         // The axis-aligned box around the collider's turned box.
         internal void Box(out Vector3 min, out Vector3 max)
         {
-            Vector3 c = transform.TransformPoint(center), half = Vector3.Scale(size, transform.lossyScale) / 2;
+            Vector3 c = transform.position, half = Vector3.Scale(size, transform.lossyScale) / 2;
             Quaternion q = transform.rotation;
             Vector3 ax = q * new Vector3(half.x, 0, 0), ay = q * new Vector3(0, half.y, 0), az = q * new Vector3(0, 0, half.z);
             var e = new Vector3(Math.Abs(ax.x) + Math.Abs(ay.x) + Math.Abs(az.x), Math.Abs(ax.y) + Math.Abs(ay.y) + Math.Abs(az.y), Math.Abs(ax.z) + Math.Abs(ay.z) + Math.Abs(az.z));
@@ -49,13 +41,10 @@ namespace UnityEngine
         }
     }
     public class BoxCollider : Collider { }
-    public class MeshCollider : Collider { }
-    public class SphereCollider : Collider { }
 
     public struct ContactPoint
     {
-        public Vector3 point, normal;
-        public Collider thisCollider, otherCollider;
+        public Vector3 point;
     }
 
     public class Collision
@@ -64,18 +53,14 @@ namespace UnityEngine
         public Rigidbody rigidbody;
         // As Unity, the other rigidbody's object when it has one, else the collider's.
         public GameObject gameObject { get { return rigidbody != null ? rigidbody.gameObject : collider.gameObject; } }
-        public Transform transform { get { return gameObject.transform; } }
         public ContactPoint[] contacts;
-        public Vector3 relativeVelocity;
     }
 
     public struct RaycastHit
     {
-        public Vector3 point, normal;
-        public float distance;
+        public Vector3 point;
         public Collider collider;
         public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
-        public Transform transform { get { return collider != null ? collider.transform : null; } }
     }
 
     public static class Physics
@@ -85,7 +70,7 @@ namespace UnityEngine
 
         static IEnumerable<Collider> All()
         {
-            return PlayerLoop.scene.SelectMany(go => go.components.OfType<Collider>()).Where(c => c.enabled && !c.destroyed && c.gameObject.activeInHierarchy).ToList();
+            return PlayerLoop.scene.SelectMany(go => go.components.OfType<Collider>()).Where(c => c.Live).ToList();
         }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
@@ -99,7 +84,7 @@ namespace UnityEngine
                 // The ray in the collider's own space, against its box.
                 Quaternion inv = Quaternion.Inverse(c.transform.rotation);
                 Vector3 half = Vector3.Scale(c.size, c.transform.lossyScale) / 2;
-                Vector3 o = inv * (origin - c.transform.TransformPoint(c.center)), d = inv * dir;
+                Vector3 o = inv * (origin - c.transform.position), d = inv * dir;
                 float enter = 0, exit = best;
                 int axis = -1;
                 bool miss = false;
@@ -115,14 +100,10 @@ namespace UnityEngine
                 }
                 if (miss || axis < 0 || enter > best) continue; // as Unity, a ray starting inside a collider does not hit it
                 best = enter;
-                Vector3 n = Vector3.zero;
-                if (axis >= 0) n[axis] = -Math.Sign(d[axis]);
-                hitInfo = new RaycastHit { collider = c, distance = enter, point = origin + dir * enter, normal = c.transform.rotation * n };
+                hitInfo = new RaycastHit { collider = c, point = origin + dir * enter };
             }
             return hitInfo.collider != null;
         }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return Raycast(origin, direction, out RaycastHit hit, maxDistance); }
 
         static bool Overlap(Collider a, Collider b)
         {
@@ -180,13 +161,13 @@ namespace UnityEngine
         internal static void Step()
         {
             List<Collider> all = All().ToList();
-            foreach (Rigidbody body in PlayerLoop.scene.SelectMany(go => go.components.OfType<Rigidbody>()).Where(r => !r.isKinematic && !r.destroyed && r.gameObject.activeInHierarchy).ToList())
+            foreach (Rigidbody body in PlayerLoop.scene.SelectMany(go => go.components.OfType<Rigidbody>()).Where(r => !r.destroyed && r.gameObject.activeInHierarchy).ToList())
                 Move(body, all);
             var now = new HashSet<(Collider, Collider)>();
             foreach (Collider a in all)
             {
                 Rigidbody ra = a.attachedRigidbody;
-                if (ra == null || !ra.detectCollisions) continue;
+                if (ra == null) continue;
                 foreach (Collider b in all)
                 {
                     Rigidbody rb = b.attachedRigidbody;
@@ -212,19 +193,13 @@ namespace UnityEngine
                 return;
             }
             Vector3 point = (a.transform.position + b.transform.position) / 2;
-            Send(a, "OnCollision" + phase, Hit(b, a, point));
-            Send(b, "OnCollision" + phase, Hit(a, b, point));
+            Send(a, "OnCollision" + phase, Hit(b, point));
+            Send(b, "OnCollision" + phase, Hit(a, point));
         }
 
-        static Collision Hit(Collider other, Collider self, Vector3 point)
+        static Collision Hit(Collider other, Vector3 point)
         {
-            Rigidbody ro = other.attachedRigidbody, rs = self.attachedRigidbody;
-            return new Collision
-            {
-                collider = other, rigidbody = ro,
-                contacts = new[] { new ContactPoint { point = point, normal = (self.transform.position - other.transform.position).normalized, thisCollider = self, otherCollider = other } },
-                relativeVelocity = (ro != null ? ro.velocity : Vector3.zero) - (rs != null ? rs.velocity : Vector3.zero)
-            };
+            return new Collision { collider = other, rigidbody = other.attachedRigidbody, contacts = new[] { new ContactPoint { point = point } } };
         }
 
         // To the collider's object and, when it is another, to its rigidbody's object, as Unity does.
