@@ -134,11 +134,14 @@ namespace UnityEngine
         {
             Vector3 move = body.velocity * Time.fixedDeltaTime;
             int pieces = (int)Math.Ceiling(move.magnitude / Piece);
+            if (pieces == 0) return;
+            List<Collider> own = all.Where(c => !c.isTrigger && c.attachedRigidbody == body).ToList();
+            List<Collider> fixedBoxes = all.Where(c => !c.isTrigger && c.attachedRigidbody == null).ToList();
             for (int k = 0; k < pieces; k++)
             {
                 body.transform.position += move / pieces;
-                foreach (Collider a in all.Where(c => !c.isTrigger && c.attachedRigidbody == body))
-                    foreach (Collider b in all.Where(c => !c.isTrigger && c.attachedRigidbody == null && Overlap(a, c)))
+                foreach (Collider a in own)
+                    foreach (Collider b in fixedBoxes.Where(c => Overlap(a, c)))
                     {
                         a.Box(out Vector3 amin, out Vector3 amax);
                         b.Box(out Vector3 bmin, out Vector3 bmax);
