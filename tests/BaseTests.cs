@@ -120,7 +120,8 @@ public class BaseTests
         Assert.DoesNotContain(play.Run("tap plugin_controller show_leaderboard"), l => l.Contains(" 99"));
     }
 
-    static int DaysAgo(int days) { int today = DateTime.Today.Day; return today > days ? today - days : today + days; }
+    // The day number is counted from year 1, so a gap across a month's end is its days, not the days of month apart.
+    static int DaysAgo(int days) { return (int)(DateTime.Today.Ticks / TimeSpan.TicksPerDay) - days; }
 
     [Fact]
     public void DailyRewardShowsPanelThenHidesAndRateOpensStore()
@@ -143,7 +144,7 @@ public class BaseTests
         play.Run("frames 2");
         Assert.Equal(1000, PlayerPrefs.GetInt("money"));
         Assert.True(play.Drawn("(weekly reward)"));
-        play = new Play("scene_base", "eng", ("InitDate", 1), ("TodayDayNumber", DateTime.Today.Day));
+        play = new Play("scene_base", "eng", ("InitDate", 1), ("TodayDayNumber", DaysAgo(0)));
         play.Run("frames 2");
         Assert.Equal(0, PlayerPrefs.GetInt("money"));
         Assert.False(play.Drawn("RewardText"));

@@ -26,7 +26,7 @@ public class RewardController : MonoBehaviour {
 
         language = PlayerPrefs.GetString("language");
 
-        int dayNumber = DateTime.Today.Day;
+        int dayNumber = (int)(DateTime.Today.Ticks / TimeSpan.TicksPerDay);
         int tempDayNumber = PlayerPrefs.GetInt("TodayDayNumber");
 
 
@@ -80,7 +80,7 @@ public class RewardController : MonoBehaviour {
         {
             PlayerPrefs.SetInt("InitDate", 1);
             DateTime tempTime = DateTime.Today;
-            PlayerPrefs.SetInt("TodayDayNumber", tempTime.Day);
+            PlayerPrefs.SetInt("TodayDayNumber", (int)(tempTime.Ticks / TimeSpan.TicksPerDay));
         }
 
 
