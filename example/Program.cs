@@ -9,6 +9,7 @@ public static class Program
         string prefs = "playerprefs.txt", lang = "eng", scene = "scene_base";
         for (int i = 0; i < args.Length; i++)
         {
+            if ((args[i] == "--prefs" || args[i] == "--lang") && i + 1 == args.Length) { Console.Error.WriteLine(args[i] + " needs a value"); return 2; }
             if (args[i] == "--prefs") prefs = args[++i];
             else if (args[i] == "--lang") lang = args[++i];
             else scene = args[i];

@@ -42,7 +42,7 @@ public static partial class Scenes
     static GameObject Trigger(string name, Vector3 position, float yaw, string tag)
     {
         GameObject go = Obj(name, null, tag);
-        go.layer = Physics.IgnoreRaycastLayer;
+        go.layer = 2; // Ignore Raycast
         go.transform.position = position + Vector3.up * 0.5f;
         go.transform.rotation = Quaternion.Euler(0, yaw, 0);
         Add<BoxCollider>(go, c => { c.isTrigger = true; c.size = new Vector3(30, 20, 6); });

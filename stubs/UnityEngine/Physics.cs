@@ -65,7 +65,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public const int IgnoreRaycastLayer = 2;
+        public const int IgnoreRaycastLayer = 1 << 2; // as in Unity, the mask of layer 2
         internal static readonly HashSet<(Collider, Collider)> contacts = new HashSet<(Collider, Collider)>();
 
         static IEnumerable<Collider> All()
@@ -80,7 +80,7 @@ namespace UnityEngine
             float best = maxDistance;
             foreach (Collider c in All())
             {
-                if (c.gameObject.layer == IgnoreRaycastLayer) continue;
+                if (((1 << c.gameObject.layer) & IgnoreRaycastLayer) != 0) continue;
                 // The ray in the collider's own space, against its box.
                 Quaternion inv = Quaternion.Inverse(c.transform.rotation);
                 Vector3 half = Vector3.Scale(c.size, c.transform.lossyScale) / 2;
