@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -43,9 +44,13 @@ public class MissionsTests
         Assert.True(play.Drawn("ui text scoreText: \"150\""));
     }
 
+    // Also on a device whose numbers are written with a decimal comma.
     [Fact]
     public void EventListScrollsSelectsAndZooms()
     {
+        CultureInfo before = CultureInfo.CurrentCulture, comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        comma.NumberFormat.NumberDecimalSeparator = ",";
+        CultureInfo.CurrentCulture = comma;
         var play = Missions(("language", "eng"), ("event_open", 1));
         play.Run("frames 6", "touch 140 555", "frames 2");
         Assert.True(play.Drawn("label \"Event: 2\" (68, 201"));
@@ -62,6 +67,7 @@ public class MissionsTests
         Assert.True(play.Drawn("label \"Event: 20\" (68, 201"));
         Assert.False(play.Drawn("arrow_down.button_image"));
         Assert.Equal(0, PlayerLoop.errorCount);
+        CultureInfo.CurrentCulture = before;
     }
 
     [Fact]

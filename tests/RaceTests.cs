@@ -12,6 +12,9 @@ public class RaceTests
 
     static player_car_s Car() { return GameObject.Find("player_car").GetComponent<player_car_s>(); }
 
+    // The x of each car's marker on the mini-map.
+    static string Markers(Play play) { return string.Join(" ", play.Screen().Where(l => l.Contains("_image (") && l.Contains("mini_map.")).Select(l => l.Split('(')[1].Split(',')[0])); }
+
     // Throttle from the countdown's last 70 frames (a perfect start), then the two bends of each lap at full lock.
     static readonly string[] LapOne = { "frames 330", "key w 3000", "frames 122", "key d 165", "frames 254", "key d 168", "frames 271" }, LapTwo = { "key d 165", "frames 252", "key d 168" };
 
@@ -39,7 +42,15 @@ public class RaceTests
     {
         var play = Race("scene2", ("lvl_nitro0", 2));
         var car = Car();
-        play.Run("frames 330", "key w 240", "frames 120");
+        // The mini-map with its axes swapped places the markers from the map's own corner: raising the map keeps their x.
+        var map = GameObject.Find("mini_map").GetComponent<mini_map_s>();
+        map.rechange = true;
+        play.Run("frames 6");
+        string markers = Markers(play);
+        map.map_y = 0.5f;
+        play.Run("frames 4");
+        Assert.Equal(markers, Markers(play));
+        play.Run("frames 320", "key w 240", "frames 120");
         Assert.True(car.speed > 0.7f && car.transform.position.z > 80);
         play.Run("key d 30", "frames 30");
         Assert.True(car.transform.eulerAngles.y > 5);
@@ -117,7 +128,8 @@ public class RaceTests
         Assert.Equal((1, 2, 1), (PlayerPrefs.GetInt("gc_win"), PlayerPrefs.GetInt("event_open"), PlayerPrefs.GetInt("2LevelOpened")));
     }
 
-    // The finish forced by the cars' passed points: who crossed first, and which level, decide where the tap leads.
+    // The finish forced by the cars' passed points: who crossed first, and which level, decide where the tap leads; two
+    // opponents crossing in the same step take two places, so the player who follows is third.
     [Theory]
     [InlineData("scene24", true, "scene_final")]
     [InlineData("scene3", true, "scene_missions")]
@@ -126,7 +138,7 @@ public class RaceTests
     {
         var play = Race(scene, ("open_rate", 1), ("time_for_event3", "00:07:12"));
         play.Run("frames 5");
-        if (!win) { GameObject.FindWithTag("tag_enemy").GetComponent<enemy_s>().passed_point = 1000; play.Run("frames 1"); }
+        if (!win) { foreach (GameObject e in GameObject.FindGameObjectsWithTag("tag_enemy").Take(2)) e.GetComponent<enemy_s>().passed_point = 1000; play.Run("frames 1"); }
         Car().passed_point = 1000;
         play.Run("frames 310", "touch 640 360", "frames 160");
         Assert.Equal(next, Application.loadedLevelName);
@@ -134,7 +146,7 @@ public class RaceTests
         Assert.Equal(scene == "scene24" ? 1 : 0, PlayerPrefs.GetInt("game_completed"));
         int level = int.Parse(scene.Substring(5));
         Assert.Equal(win && level != 24 ? 1 : 0, PlayerPrefs.GetInt(level + 1 + "LevelOpened"));
-        if (scene == "scene3") Assert.Equal(win ? 1000 : 500, PlayerPrefs.GetInt("money"));
+        if (scene == "scene3") Assert.Equal(win ? 1000 : 250, PlayerPrefs.GetInt("money"));
         if (scene == "scene3") Assert.Equal("00:00:00", PlayerPrefs.GetString("time_for_event3"));
     }
 

@@ -32,7 +32,7 @@ public class staistic_s : MonoBehaviour
 	{
         rel += 1;
         font_size = Screen.height*0.001F;
-        if (rel > 100) if (Input.GetKeyDown("return") || Input.GetMouseButton(0))
+        if (rel > 100) if (Input.GetKey("return") || Input.GetMouseButton(0))
         {
             Application.LoadLevel("scene_missions");
         }

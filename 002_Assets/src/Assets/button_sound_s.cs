@@ -120,6 +120,7 @@ public class button_sound_s : MonoBehaviour
 							}
 						}
 					}
+					activate=0;
 				}
 				if(Application.platform==RuntimePlatform.WindowsEditor)
 				if(Screen.height-Input.mousePosition.y>y)

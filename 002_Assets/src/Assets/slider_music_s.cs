@@ -114,9 +114,9 @@ public class slider_music_s : MonoBehaviour
 		GUI.depth=-1100;
 		
 		if(!vertical)		
-			GUI.DrawTexture(new Rect(x,y,width,height),slide_back_vertical);
-		else
 			GUI.DrawTexture(new Rect(x,y,width,height),slide_back_horizontal);
+		else
+			GUI.DrawTexture(new Rect(x,y,width,height),slide_back_vertical);
 		GUI.DrawTexture(new Rect(button_x,button_y,button_width,button_height),slide_button);
 		GUIUtility.ScaleAroundPivot (new Vector2 (Screen.height/font_size, Screen.height/font_size),new Vector2 (x+width/2, y-height/2));
 		if(step>3)

@@ -123,6 +123,8 @@ public class button_attack_s : MonoBehaviour
                 if (Input.GetMouseButtonDown(0))
                     press();
             }
+            else
+                scale = 1;
         }
         if (Input.GetKey(KeyCode.Space))
             press();

@@ -137,6 +137,8 @@ public class button_nitro_s : MonoBehaviour
                 if (Input.GetMouseButtonDown(0))
                     press();
             }
+            else
+                scale = 1;
         }
     }
 

@@ -40,10 +40,10 @@ public class base_button : UnityEngine.MonoBehaviour
     }
     public virtual new void Start()
     {
-        x = UnityEngine.Screen.width / 2 - this.width / 2;
-        y = UnityEngine.Screen.height / 2 - this.height / 2;
         width = UnityEngine.Screen.width / 5;
         height = UnityEngine.Screen.height / 8;
+        x = UnityEngine.Screen.width / 2 - this.width / 2;
+        y = UnityEngine.Screen.height / 2 - this.height / 2;
         mask_width = width;
         mask_height = height;
         mask_x = x;

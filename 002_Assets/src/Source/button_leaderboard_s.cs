@@ -133,9 +133,9 @@ public class button_leaderboard_s : UnityEngine.MonoBehaviour
                     {
                         scale = 1.05f;
                         if (language == "eng")
-                            UnityEngine.GameObject.Find("button_info").SendMessage("set_text", ("START THE RACE!"));
+                            UnityEngine.GameObject.Find("button_info").SendMessage("set_text", ("LEADERBOARD"));
                         else
-                            UnityEngine.GameObject.Find("button_info").SendMessage("set_text", ("НАЧАТЬ ЗАЕЗД!"));
+                            UnityEngine.GameObject.Find("button_info").SendMessage("set_text", ("ТАБЛИЦА ЛИДЕРОВ"));
                         if (UnityEngine.Input.GetMouseButton(0))
                         {
                             scale = 1.1f;

@@ -125,12 +125,12 @@ public class button_options_s : UnityEngine.MonoBehaviour
                         && !((UnityEngine.Input.mousePosition.x) >= (x + width)))
                     {
                         scale = 1.05f;
-                        if (UnityEngine.Input.GetMouseButton(0))
+                        if (UnityEngine.Input.GetMouseButtonDown(0))
                         {
                             press();
                         }
 
-                        if (UnityEngine.Input.GetMouseButtonDown(0))
+                        if (UnityEngine.Input.GetMouseButton(0))
                         {
                             scale = 1.1f;
                         }

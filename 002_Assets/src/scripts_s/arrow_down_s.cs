@@ -45,10 +45,10 @@ public class arrow_down_s : UnityEngine.MonoBehaviour {
     }
     public virtual void Start() {
         sound_value = UnityEngine.PlayerPrefs.GetFloat("sound_value") / 100;
-        x = UnityEngine.Screen.width / 2 - width / 2;
-        y = UnityEngine.Screen.height / 2 - height / 2;
         width = UnityEngine.Screen.width / 5;
         height = UnityEngine.Screen.height / 8;
+        x = UnityEngine.Screen.width / 2 - width / 2;
+        y = UnityEngine.Screen.height / 2 - height / 2;
         mask_width = width;
         mask_height = height;
         mask_x = x;

@@ -123,6 +123,7 @@ public class button_music_s : MonoBehaviour
                             }
                         }
                     }
+                    activate = 0;
                 }
                 if (Application.platform == RuntimePlatform.WindowsEditor)
                 if ((((((Screen.height - Input.mousePosition.y) > y) && (Screen.height - Input.mousePosition.y) < (y + height)) && Input.mousePosition.x > x) && Input.mousePosition.x < (x + width)))

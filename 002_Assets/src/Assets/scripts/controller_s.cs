@@ -120,13 +120,13 @@ public class controller_s : MonoBehaviour {
 					if (this.enemy_s[i].passed_point > total_points * need_laps + 1 && this.enemy_s[i].was_finish == 0)
 					{
 						this.enemy_s[i].was_finish = 1;
-						if (finish[i2] != this.player_car_s.driver_name)
+						if (finish[i2] == string.Empty) // иначе место уже занял финишировавший в этом же шаге
 						{
 							finish[i2] = this.enemy_s[i].driver_name;
 						}
 						else
 						{
-							finish[i2 + 1] = this.enemy_s[i].driver_name;
+							finish[++i2] = this.enemy_s[i].driver_name;
 						}
 					}
 				}

@@ -604,7 +604,7 @@ public class enemy_s : UnityEngine.MonoBehaviour {
         max_car_speed *= 0.9f;
         this.max_speed = max_car_speed;
         this.base_acceleration = acceleration;
-        this.sound_value = PlayerPrefs.GetFloat("sound_value");
+        this.sound_value = PlayerPrefs.GetFloat("sound_value") / 100;
         speed = Random.value * max_speed;
         if (Random.value <= 0.5f) {
         } else {
@@ -942,7 +942,7 @@ public class enemy_s : UnityEngine.MonoBehaviour {
             }
 
             if ((AudioSource)GetComponent(typeof(AudioSource)) != null) {
-                ((AudioSource)GetComponent(typeof(AudioSource))).volume = PlayerPrefs.GetFloat("sound_value");
+                ((AudioSource)GetComponent(typeof(AudioSource))).volume = PlayerPrefs.GetFloat("sound_value") / 100;
             }
 
             one_tramplin++;
@@ -1074,7 +1074,7 @@ public class enemy_s : UnityEngine.MonoBehaviour {
             }
         }
 
-        if (in_array == 0) {
+        if (in_array == 0 && trigger_count < 10) { // после финиша и до старта массив не очищается
             all_trigger[trigger_count] = other;
             trigger_count++;
         }
@@ -1109,7 +1109,7 @@ public class enemy_s : UnityEngine.MonoBehaviour {
 
             if (in_ray_count <= 0) {
             } else {
-                random_enemy = Mathf.Ceil(Random.value * in_ray_count) - 1;
+                random_enemy = Random.Range(0, in_ray_count);
                 curr_target = target_in_ray[(int)random_enemy];
                 if (player_is_target_random <= Random.value) {
                 } else {
@@ -1128,6 +1128,7 @@ public class enemy_s : UnityEngine.MonoBehaviour {
                     if (Mathf.Floor(curr_enemy_s.passed_point) > Mathf.Floor(this.player_car_s.passed_point)) {
                     } else {
                         start_shot = 0;
+                        curr_target = null;
                     }
                 }
             }

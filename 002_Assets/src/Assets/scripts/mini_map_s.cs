@@ -30,7 +30,7 @@ private Vector2 player_coord;
 public int flip_x;
 public int flip_y;
 public bool rechange;
-private int refresh_coord;
+private int refresh_coord = 2; // координаты считаются уже в первом шаге
 public bool map_correction;
 public void Start () {
 player_s = GameObject.Find("player_car").GetComponent("player_car_s") as player_car_s;
@@ -95,13 +95,13 @@ for(i = 0; i < enemys.Length; i+=1)
 if(!rechange)
 GUI.DrawTexture (new Rect(my_map_x + (enemy_coord[i].x-enemy_width/2), my_map_y + (enemy_coord[i].y-enemy_width/2),enemy_width, enemy_width), enemy_image);
 else
-GUI.DrawTexture (new Rect(my_map_y + (enemy_coord[i].y-enemy_width/2), my_map_y + (enemy_coord[i].x-enemy_width/2),enemy_width, enemy_width), enemy_image);
+GUI.DrawTexture (new Rect(my_map_x + (enemy_coord[i].y-enemy_width/2), my_map_y + (enemy_coord[i].x-enemy_width/2),enemy_width, enemy_width), enemy_image);
 }
 
 if(!rechange)
 GUI.DrawTexture(new Rect(my_map_x + (player_coord.x - enemy_width/2), my_map_y + (player_coord.y - enemy_width/2), enemy_width, enemy_width), player_image);
 else
-GUI.DrawTexture(new Rect(my_map_y + (player_coord.y - enemy_width/2), my_map_y + (player_coord.x - enemy_width/2), enemy_width, enemy_width), player_image);
+GUI.DrawTexture(new Rect(my_map_x + (player_coord.y - enemy_width/2), my_map_y + (player_coord.x - enemy_width/2), enemy_width, enemy_width), player_image);
 
 if(map_correction)
 {
@@ -114,7 +114,7 @@ test_coord_y = (start_coords.y + enemy_coord_test[i].y * scales.y) * screen_size
 if(!rechange)
 GUI.DrawTexture (new Rect(my_map_x + (test_coord_x-enemy_width/2), my_map_y + (test_coord_y-enemy_width/2),enemy_width, enemy_width), enemy_image);
 else
-GUI.DrawTexture (new Rect(my_map_y + (enemy_coord_test[i].y-enemy_width/2), my_map_y + (enemy_coord_test[i].x-enemy_width/2),enemy_width, enemy_width), enemy_image);
+GUI.DrawTexture (new Rect(my_map_x + (test_coord_y-enemy_width/2), my_map_y + (test_coord_x-enemy_width/2),enemy_width, enemy_width), enemy_image);
 
 }
 }

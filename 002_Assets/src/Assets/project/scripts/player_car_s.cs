@@ -383,7 +383,7 @@ public class player_car_s : MonoBehaviour {
 		screen_turn_x *= 20;
 		if (control_type == 1) screen_turn_x = 0;
 		
-		if (GetComponent(typeof(AudioSource))) GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("sound_value");
+		if (GetComponent(typeof(AudioSource))) GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("sound_value") / 100;
 
 		aim_width = Screen.height/7;
 		aim_height = aim_width;
@@ -1456,7 +1456,7 @@ public class player_car_s : MonoBehaviour {
 	}
 
 	public virtual void nitro_control(){ // контроль за нажатием кнопки 'нитро', тест на уровень 'нитро', на включение. 
-		if (Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift) || Input.GetKeyDown("joystick 1 button 1") || android_nitro == 1){
+		if (Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift) || Input.GetKey("joystick 1 button 1") || android_nitro == 1){
 			if (finish == 0){
 				if (car_reset_time < 50){
 					if (nitro_count > 0){
@@ -1576,7 +1576,7 @@ public class player_car_s : MonoBehaviour {
 	public virtual void start_race_now(){
 		start_race = 1;
 		GameObject.Find("sound_engine").SendMessage("play_engine_start");
-		if ((Input.GetKey("w") || Input.GetKey(KeyCode.UpArrow) || Input.GetAxis("Mouse Y") > 0.001f || android_acceleration == 1) && finish == 0){
+		if ((Input.GetKey("w") || Input.GetKey(KeyCode.UpArrow) || Input.GetAxis("Mouse Y") < -0.001f || android_acceleration == 1) && finish == 0){
 				if (first_speed != base_max_speed){
 					speed = first_speed;
 					if (language == "eng") gui_s.SendMessage("set_fast_text", "GOOD START!");

@@ -41,7 +41,7 @@ public class slidebar_s : UnityEngine.MonoBehaviour
         this.value = this.a / 19;
     }
     
-    public virtual void FixedUpdate()
+    public virtual void Update()
     {
         this.x = ((float)UnityEngine.Screen.height) * this.x_koeff;
         this.y = ((float)UnityEngine.Screen.height) * this.y_koeff;
@@ -110,11 +110,11 @@ public class slidebar_s : UnityEngine.MonoBehaviour
         string b = null;
         if (!this.vertical) 
         {
-            b = ((this.button_x - this.min_x) / ((this.max_x - this.button_width) - this.min_x)).ToString("#.##");
+            b = ((this.button_x - this.min_x) / ((this.max_x - this.button_width) - this.min_x)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
         }
         else
         {
-            b = ((this.button_y - this.min_y) / ((this.max_y - this.button_height) - this.min_y)).ToString("#.##");
+            b = ((this.button_y - this.min_y) / ((this.max_y - this.button_height) - this.min_y)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
         }
         if (b == string.Empty) 
         {
@@ -138,11 +138,11 @@ public class slidebar_s : UnityEngine.MonoBehaviour
         UnityEngine.GUI.color = new UnityEngine.Color(1, 1, 1, this.alpha);
         if (!this.vertical) 
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.x, this.y, this.width, this.height), this.slide_back_vertical);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.x, this.y, this.width, this.height), this.slide_back_horizontal);
         }
         else
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.x, this.y, this.width, this.height), this.slide_back_horizontal);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.x, this.y, this.width, this.height), this.slide_back_vertical);
         }
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.button_x, this.button_y, this.button_width, this.button_height), this.slide_button);
     }

@@ -15,7 +15,7 @@ public class flower_point_s : MonoBehaviour {
       Destroy (help_quad);
     }
     else {
-      rand = (Mathf.Ceil (Random.value * all_flowers.Length));
+      rand = Random.Range (0, all_flowers.Length) + 1;
       my_obj = (GameObject.Instantiate (all_flowers[(int)(rand - 1)], transform.position, transform.rotation));
       Destroy (help_quad);
     }

@@ -16,7 +16,7 @@ public class music_controller_s : MonoBehaviour {
     if (one_step == 0) {
       one_step = 1;
       my_audio = (AudioSource) (gameObject.GetComponent (typeof(AudioSource)));
-      my_audio.clip = music[((int)(Mathf.Ceil (Random.value * music.Length) - 1))];
+      my_audio.clip = music[Random.Range (0, music.Length)];
       my_audio.Play ();
       my_audio.volume = PlayerPrefs.GetFloat ("music_value") / 100;
       if (in_menu == menu_expected) {

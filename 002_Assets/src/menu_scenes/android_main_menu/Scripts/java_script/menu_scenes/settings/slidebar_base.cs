@@ -36,7 +36,7 @@ public class slidebar_base_s : UnityEngine.MonoBehaviour
         this.value = UnityEngine.PlayerPrefs.GetFloat("slider_value");
     }
     
-    public virtual void FixedUpdate()
+    public virtual void Update()
     {
         this.x = ((float)UnityEngine.Screen.height) * this.x_koeff;
         this.y = ((float)UnityEngine.Screen.height) * this.y_koeff;
@@ -111,11 +111,11 @@ public class slidebar_base_s : UnityEngine.MonoBehaviour
         string a = null;
         if (!this.vertical) 
         {
-            a = ((this.button_x - this.min_x) / ((this.max_x - this.button_width) - this.min_x)).ToString("#.##");
+            a = ((this.button_x - this.min_x) / ((this.max_x - this.button_width) - this.min_x)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
         }
         else
         {
-            a = ((this.button_y - this.min_y) / ((this.max_y - this.button_height) - this.min_y)).ToString("#.##");
+            a = ((this.button_y - this.min_y) / ((this.max_y - this.button_height) - this.min_y)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
         }
         if (a == string.Empty) 
         {
@@ -128,11 +128,11 @@ public class slidebar_base_s : UnityEngine.MonoBehaviour
     {
         if (!this.vertical) 
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.x, this.y, this.width, this.height), this.slide_back_vertical);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.x, this.y, this.width, this.height), this.slide_back_horizontal);
         }
         else
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.x, this.y, this.width, this.height), this.slide_back_horizontal);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.x, this.y, this.width, this.height), this.slide_back_vertical);
         }
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(this.button_x, this.button_y, this.button_width, this.button_height), this.slide_button);
     }
