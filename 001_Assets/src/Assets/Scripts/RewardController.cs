@@ -79,8 +79,7 @@ public class RewardController : MonoBehaviour {
         if (PlayerPrefs.GetInt("InitDate") == 0)
         {
             PlayerPrefs.SetInt("InitDate", 1);
-            DateTime tempTime = DateTime.Today;
-            PlayerPrefs.SetInt("TodayDayNumber", (int)(tempTime.Ticks / TimeSpan.TicksPerDay));
+            PlayerPrefs.SetInt("TodayDayNumber", dayNumber);
         }
 
 
