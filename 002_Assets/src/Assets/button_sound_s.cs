@@ -171,7 +171,7 @@ public class button_sound_s : MonoBehaviour
 		}
 		else
 		{
-			my_sound_change=(GameObject)Instantiate(sound_change,Vector3.zero,Quaternion.identity);
+			my_sound_change=Instantiate(sound_change,Vector3.zero,Quaternion.identity);
 			(my_sound_change.GetComponent(typeof(AudioSource)) as AudioSource).volume=value/100;
 			Destroy(my_sound_change,2);
 		}

@@ -96,7 +96,7 @@ public class sound_slider_s : MonoBehaviour
 			if(rel==10)
 			{
 				rel=0;
-				my_sound_change=(GameObject)Instantiate(sound_change,Vector3.zero,Quaternion.identity);
+				my_sound_change=Instantiate(sound_change,Vector3.zero,Quaternion.identity);
 				(my_sound_change.GetComponent(typeof(AudioSource)) as AudioSource).volume=value;
 				Destroy(my_sound_change,2);
 			}

@@ -116,7 +116,7 @@ public class countdown_s : MonoBehaviour
                 curr_image = number4;
             else
                 curr_image = number5;
-        curr_sound = (GameObject)Instantiate(sounds[value - 1], transform.position, Quaternion.identity);
+        curr_sound = Instantiate(sounds[value - 1], transform.position, Quaternion.identity);
         ((AudioSource)curr_sound.GetComponent(typeof(AudioSource))).volume = sound_value;
         Destroy(curr_sound, 3);
     }

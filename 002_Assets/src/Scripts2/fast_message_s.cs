@@ -70,7 +70,7 @@ public class fast_message_s : MonoBehaviour
         if (message_rel == 10)
         {
             message_rel = 0;
-            my_sound_fast_message = (GameObject)Instantiate(sound_fast_message, transform.position, Quaternion.identity);
+            my_sound_fast_message = Instantiate(sound_fast_message, transform.position, Quaternion.identity);
             ((AudioSource)my_sound_fast_message.GetComponent(typeof(AudioSource))).volume = sound_value;
         }
         Destroy(my_sound_fast_message, 1);

@@ -67,14 +67,14 @@ public class gui_s : MonoBehaviour
     {
         countdown_rel++;
         if (countdown_rel == 100)
-            ((countdown_s)((GameObject)Instantiate(countdown, Vector3.zero, Quaternion.identity)).GetComponent("countdown_s")).set_number(1);
+            ((countdown_s)Instantiate(countdown, Vector3.zero, Quaternion.identity).GetComponent("countdown_s")).set_number(1);
         if (countdown_rel == 200)
-            ((countdown_s)((GameObject)Instantiate(countdown, Vector3.zero, Quaternion.identity)).GetComponent("countdown_s")).set_number(2);
+            ((countdown_s)Instantiate(countdown, Vector3.zero, Quaternion.identity).GetComponent("countdown_s")).set_number(2);
         if (countdown_rel == 300)
-            ((countdown_s)((GameObject)Instantiate(countdown, Vector3.zero, Quaternion.identity)).GetComponent("countdown_s")).set_number(3);
+            ((countdown_s)Instantiate(countdown, Vector3.zero, Quaternion.identity).GetComponent("countdown_s")).set_number(3);
         if (countdown_rel == 400)
         {
-            ((countdown_s)((GameObject)Instantiate(countdown, Vector3.zero, Quaternion.identity)).GetComponent("countdown_s")).set_number(4);
+            ((countdown_s)Instantiate(countdown, Vector3.zero, Quaternion.identity).GetComponent("countdown_s")).set_number(4);
             player_car_s.SendMessage("start_race_now");
             GameObject[] array = null;
             array = GameObject.FindGameObjectsWithTag("tag_enemy");
@@ -84,7 +84,7 @@ public class gui_s : MonoBehaviour
         }
         if ((countdown_rel == 401) && (player_car_s.allow_speed_ef == 1))
         {
-            ((black_border_s)((GameObject)Instantiate(black_border, Vector3.zero, Quaternion.identity)).GetComponent("black_border_s")).set_fire();
+            ((black_border_s)Instantiate(black_border, Vector3.zero, Quaternion.identity).GetComponent("black_border_s")).set_fire();
             if (language == "eng")
                 gameObject.SendMessage("set_fast_text", "PERFECT START!");
             else

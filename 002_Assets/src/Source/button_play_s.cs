@@ -152,7 +152,7 @@ public class button_play_s : UnityEngine.MonoBehaviour
             {
                 UnityEngine.PlayerPrefs.SetInt("event_open", 25);
                 UnityEngine.PlayerPrefs.SetInt("money", 1000000);
-                my_message = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(message, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0))));
+                my_message = UnityEngine.Object.Instantiate(message, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0));
 
                 my_message.SendMessage("set_text", ("Cheat is activated.\n" + "$1,000,000 earned\n" + "All levels is opened"));
                 my_message.SendMessage("button_mode", (1));
@@ -163,7 +163,7 @@ public class button_play_s : UnityEngine.MonoBehaviour
             {
                 UnityEngine.PlayerPrefs.SetInt("event_open", 25);
                 UnityEngine.PlayerPrefs.SetInt("money", 1000000);
-                my_message = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(message, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0))));
+                my_message = UnityEngine.Object.Instantiate(message, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0));
 
                 my_message.SendMessage("set_text", ("Cheat is activated.\n" + "$1,000,000 earned\n" + "All levels is opened"));
                 my_message.SendMessage("button_mode", (1));
@@ -172,7 +172,7 @@ public class button_play_s : UnityEngine.MonoBehaviour
             if (UnityEngine.Input.GetKey("s") && UnityEngine.Input.GetKey("w"))
             {
                 UnityEngine.PlayerPrefs.DeleteAll();
-                my_message = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(message, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0))));
+                my_message = UnityEngine.Object.Instantiate(message, UnityEngine.Vector3.zero, UnityEngine.Quaternion.Euler(0, 0, 0));
 
                 my_message.SendMessage("set_text", ("The game memory and online progress is clear\n" + "Please restart the game"));
                 my_message.SendMessage("button_mode", (0));

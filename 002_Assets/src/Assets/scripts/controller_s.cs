@@ -157,8 +157,8 @@ public class controller_s : MonoBehaviour {
 		if (this.player_car_s.was_finish == 1 && one_finish == 0)
 		{
 			one_finish = 1;
-			my_finish_gui = (GameObject)Instantiate(finish_gui, Vector3.zero, Quaternion.identity);
-			((Component)this.player_car_s).SendMessage("finish_now");
+			my_finish_gui = Instantiate(finish_gui, Vector3.zero, Quaternion.identity);
+			this.player_car_s.SendMessage("finish_now");
 			GameObject gui = GameObject.Find("gui");
 			gui.SetActive(false);
 			for (i = 0; i < 6; i++)

@@ -580,7 +580,7 @@ public class enemy_s : UnityEngine.MonoBehaviour {
         my_shot_rel = 30 + shot_rel * Random.value;
         controller_s = GameObject.Find("controller").GetComponent("controller_s") as controller_s;
         passed_point = Random.value * 0.1f;
-        my_rot_obj = (GameObject)Instantiate(rot_obj, transform.position, transform.rotation);
+        my_rot_obj = Instantiate(rot_obj, transform.position, transform.rotation);
         my_rot_obj.name = "rot_obj_for_car" + car_number;
         for (i = 0; i < meshes.Length; i++) {
             if (i != car_mesh_number) {
@@ -930,12 +930,12 @@ public class enemy_s : UnityEngine.MonoBehaviour {
 
             if (hp > 0) {
             } else {
-                my_sound_car_exp = (GameObject)Instantiate(sound_car_exp, transform.position, transform.rotation);
+                my_sound_car_exp = Instantiate(sound_car_exp, transform.position, transform.rotation);
                 ((AudioSource)my_sound_car_exp.GetComponent(typeof(AudioSource))).volume = sound_value;
                 Destroy(my_sound_car_exp, 3);
-                car_end_s = (GameObject.Instantiate(end, transform.position, transform.rotation) as GameObject).GetComponent("enemy_car_end_s") as enemy_car_end_s;
+                car_end_s = GameObject.Instantiate(end, transform.position, transform.rotation).GetComponent("enemy_car_end_s") as enemy_car_end_s;
                 car_end_s.car_mesh_number = car_mesh_number;
-                ((GameObject)GameObject.Instantiate(big_exp, transform.position, transform.rotation)).transform.parent = car_end_s.gameObject.transform;
+                GameObject.Instantiate(big_exp, transform.position, transform.rotation).transform.parent = car_end_s.gameObject.transform;
                 var my_pos = -1000;
                 transform.position = new Vector3(transform.position.x, my_pos, transform.position.z);
                 hp = 1;
@@ -1146,36 +1146,36 @@ public class enemy_s : UnityEngine.MonoBehaviour {
         if (start_shot > 0) {
             start_shot++;
             if (start_shot == 20) {
-                var fl = (GameObject)Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
+                var fl = Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
                 fl.transform.parent = bullet_point.transform;
             }
 
             if (my_cannon == 1) {
                 if (start_shot == 20) {
-                    bullet = (GameObject)Instantiate(bullet1, bullet_point.transform.position + bullet_point.transform.right * 0.25f, cannon.transform.rotation);
+                    bullet = Instantiate(bullet1, bullet_point.transform.position + bullet_point.transform.right * 0.25f, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s2 = (GameObject)Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    var s2 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
                     ((AudioSource)s2.GetComponent(typeof(AudioSource))).volume = sound_value;
                     s2.transform.parent = transform;
                     Destroy(s2, 2);
                 }
 
                 if (start_shot == 25) {
-                    bullet = (GameObject)Instantiate(bullet1, bullet_point.transform.position, cannon.transform.rotation);
+                    bullet = Instantiate(bullet1, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s3 = (GameObject)Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    var s3 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
                     ((AudioSource)s3.GetComponent(typeof(AudioSource))).volume = sound_value;
                     s3.transform.parent = transform;
                     Destroy(s3, 2);
                 }
 
                 if (start_shot == 30) {
-                    bullet = (GameObject)Instantiate(bullet1, bullet_point.transform.position + bullet_point.transform.right * -0.25f, cannon.transform.rotation);
+                    bullet = Instantiate(bullet1, bullet_point.transform.position + bullet_point.transform.right * -0.25f, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s4 = (GameObject)Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    var s4 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
                     ((AudioSource)s4.GetComponent(typeof(AudioSource))).volume = sound_value;
                     s4.transform.parent = transform;
                     Destroy(s4, 2);
@@ -1189,10 +1189,10 @@ public class enemy_s : UnityEngine.MonoBehaviour {
 
             if (my_cannon == 2) {
                 if (start_shot == 20) {
-                    bullet = (GameObject)Instantiate(bullet2, bullet_point.transform.position, cannon.transform.rotation);
+                    bullet = Instantiate(bullet2, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s5 = (GameObject)Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    var s5 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
                     ((AudioSource)s5.GetComponent(typeof(AudioSource))).volume = sound_value;
                     s5.transform.parent = transform;
                     Destroy(s5, 2);
@@ -1206,15 +1206,15 @@ public class enemy_s : UnityEngine.MonoBehaviour {
 
             if (my_cannon == 3) {
                 if (start_shot == 20 || start_shot == 30 || start_shot == 40) {
-                    bullet = (GameObject)Instantiate(bullet3, bullet_point.transform.position, cannon.transform.rotation);
+                    bullet = Instantiate(bullet3, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
                     if (start_shot > 20) {
-                        var fl2 = (GameObject)Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
+                        var fl2 = Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
                         fl2.transform.parent = bullet_point.transform;
                     }
 
-                    var s6 = (GameObject)Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    var s6 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
                     ((AudioSource)s6.GetComponent(typeof(AudioSource))).volume = sound_value;
                     s6.transform.parent = transform;
                     Destroy(s6, 2);
@@ -1228,34 +1228,34 @@ public class enemy_s : UnityEngine.MonoBehaviour {
 
             if (my_cannon == 4) {
                 if (start_shot == 20) {
-                    bullet = (GameObject)Instantiate(bullet4, bullet_point.transform.position + bullet_point.transform.right * 0.3f, cannon.transform.rotation);
+                    bullet = Instantiate(bullet4, bullet_point.transform.position + bullet_point.transform.right * 0.3f, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s7 = (GameObject)Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    var s7 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
                     ((AudioSource)s7.GetComponent(typeof(AudioSource))).volume = sound_value;
                     s7.transform.parent = transform;
                     Destroy(s7, 2);
                 }
 
                 if (start_shot == 30) {
-                    bullet = (GameObject)Instantiate(bullet4, bullet_point.transform.position, cannon.transform.rotation);
+                    bullet = Instantiate(bullet4, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var fl3 = (GameObject)Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
+                    var fl3 = Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
                     fl3.transform.parent = bullet_point.transform;
-                    var s8 = (GameObject)Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    var s8 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
                     ((AudioSource)s8.GetComponent(typeof(AudioSource))).volume = sound_value;
                     s8.transform.parent = transform;
                     Destroy(s8, 2);
                 }
 
                 if (start_shot == 40) {
-                    bullet = (GameObject)Instantiate(bullet4, bullet_point.transform.position + bullet_point.transform.right * -0.3f, cannon.transform.rotation);
+                    bullet = Instantiate(bullet4, bullet_point.transform.position + bullet_point.transform.right * -0.3f, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var fl4 = (GameObject)Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
+                    var fl4 = Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
                     fl4.transform.parent = bullet_point.transform;
-                    var s9 = (GameObject)Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    var s9 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
                     ((AudioSource)s9.GetComponent(typeof(AudioSource))).volume = sound_value;
                     s9.transform.parent = transform;
                     Destroy(s9, 2);
@@ -1269,10 +1269,10 @@ public class enemy_s : UnityEngine.MonoBehaviour {
 
             if (my_cannon == 5) {
                 if (start_shot == 20) {
-                    bullet = (GameObject)Instantiate(bullet5, bullet_point.transform.position, cannon.transform.rotation);
+                    bullet = Instantiate(bullet5, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s10 = (GameObject)Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    var s10 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
                     ((AudioSource)s10.GetComponent(typeof(AudioSource))).volume = sound_value;
                     s10.transform.parent = transform;
                     Destroy(s10, 2);
@@ -1286,10 +1286,10 @@ public class enemy_s : UnityEngine.MonoBehaviour {
 
             if (my_cannon == 6) {
                 if (start_shot == 20 || start_shot == 30 || start_shot == 40) {
-                    bullet = (GameObject)Instantiate(bullet6, bullet_point.transform.position, cannon.transform.rotation);
+                    bullet = Instantiate(bullet6, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s11 = (GameObject)Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    var s11 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
                     ((AudioSource)s11.GetComponent(typeof(AudioSource))).volume = sound_value;
                     s11.transform.parent = transform;
                     Destroy(s11, 2);
@@ -1303,10 +1303,10 @@ public class enemy_s : UnityEngine.MonoBehaviour {
 
             if (my_cannon == 7) {
                 if (start_shot == 20 || start_shot == 40) {
-                    bullet = (GameObject)Instantiate(bullet7, bullet_point.transform.position, cannon.transform.rotation);
+                    bullet = Instantiate(bullet7, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s12 = (GameObject)Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    var s12 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
                     ((AudioSource)s12.GetComponent(typeof(AudioSource))).volume = sound_value;
                     s12.transform.parent = transform;
                     Destroy(s12, 2);
@@ -1320,10 +1320,10 @@ public class enemy_s : UnityEngine.MonoBehaviour {
 
             if (my_cannon == 8) {
                 if (start_shot == 20 || start_shot == 50 || start_shot == 70) {
-                    bullet = (GameObject)Instantiate(bullet8, bullet_point.transform.position, cannon.transform.rotation);
+                    bullet = Instantiate(bullet8, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s13 = (GameObject)Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    var s13 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
                     ((AudioSource)s13.GetComponent(typeof(AudioSource))).volume = sound_value;
                     s13.transform.parent = transform;
                     Destroy(s13, 2);

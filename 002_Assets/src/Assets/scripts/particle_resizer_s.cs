@@ -21,7 +21,7 @@ public class particle_resizer_s : MonoBehaviour {
 		all_obj = this.gameObject.GetComponentsInChildren(typeof(Transform));
 		for (i = 0; i < all_obj.Length; i++)
 		{
-			if (((GameObject)all_obj[i].gameObject) != this.gameObject && ((UnityEngine.Object)all_obj[i]).name != "not_particle" && ((UnityEngine.Object)all_obj[i]).name != "not_particle2")
+			if (all_obj[i].gameObject != this.gameObject && all_obj[i].name != "not_particle" && all_obj[i].name != "not_particle2")
 			{
 				my_emitter = all_obj[i].GetComponent<ParticleEmitter>();
 				my_emitter.maxSize = my_emitter.maxSize * size;

@@ -32,8 +32,8 @@ public class rateme_text_s : MonoBehaviour {
 	public virtual void OnGUI()
 	{
 		GUIUtility.ScaleAroundPivot(new Vector2(Screen.height / font_size, Screen.height / font_size), new Vector2(Screen.width / 2, Screen.height / 2));
-		GUI.Label(new Rect((float)3, (float)3, (float)Screen.width, (float)Screen.height), text, font_shadow);
-		GUI.Label(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), text, font);
+		GUI.Label(new Rect(3, 3, Screen.width, Screen.height), text, font_shadow);
+		GUI.Label(new Rect(0, 0, Screen.width, Screen.height), text, font);
 	}
 	public virtual void Main()
 	{

@@ -113,7 +113,7 @@ public class button_garage_s : MonoBehaviour
 			if(time==5)
 			{
 				mouse_x=(Input.mousePosition.x);
-				mouse_y=(((float)Screen.height)-Input.mousePosition.y);
+				mouse_y=(Screen.height-Input.mousePosition.y);
 
 				if (Input.touchCount > 0)
 				{
@@ -127,7 +127,7 @@ public class button_garage_s : MonoBehaviour
 					for(i=0; i<Input.touchCount; i+=1)
 					{
 						touch_x=(Input.GetTouch(i).position.x);
-						touch_y=(((float)Screen.height)-Input.GetTouch(i).position.y);
+						touch_y=(Screen.height-Input.GetTouch(i).position.y);
 						
 						if((touch_x>mask_x)&&(touch_x<(mask_x+mask_width))&&(touch_y>mask_y)&&(touch_y<(mask_y+mask_height)))
 						{ scale=1.1f;
@@ -143,8 +143,8 @@ public class button_garage_s : MonoBehaviour
 				// Положение нажатия для редактора
 				if (Application.platform == RuntimePlatform.WindowsEditor)
 				{
-					if(((((float)Screen.height)-(Input.mousePosition.y))>y)) {
-						if(((((float)Screen.height)-(Input.mousePosition.y))<(y+height))) {
+					if(((Screen.height-(Input.mousePosition.y))>y)) {
+						if(((Screen.height-(Input.mousePosition.y))<(y+height))) {
 							if((Input.mousePosition.x>x)) {
 								if((Input.mousePosition.x<(x+width))) 
 								{	
@@ -197,7 +197,7 @@ public class button_garage_s : MonoBehaviour
 		{
 		if(PlayerPrefs.GetInt("car_number")==-1)
 		{
-			my_message = Instantiate( message, Vector3.zero, Quaternion.Euler(0f, 0f, 0f) )as GameObject;
+			my_message = Instantiate( message, Vector3.zero, Quaternion.Euler(0f, 0f, 0f) );
 			if(language=="eng")
 			{my_message.SendMessage("set_text","You must buy a car.\nPlease follow to shop.");}
 			else

@@ -156,7 +156,7 @@ public class button_start_s : MonoBehaviour
 		{
 				if(PlayerPrefs.GetInt("CarBought")==0)
 				{
-					my_message = Instantiate( message, Vector3.zero, Quaternion.Euler(0f, 0f, 0f) )as GameObject;
+					my_message = Instantiate( message, Vector3.zero, Quaternion.Euler(0f, 0f, 0f) );
 					if(language=="eng")
 					{my_message.SendMessage("set_text","You must buy a car.\nPlease follow to shop.");}
 					else

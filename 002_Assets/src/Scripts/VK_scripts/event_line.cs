@@ -142,7 +142,7 @@ public class event_line_s : MonoBehaviour
 			if(time==5)
 			{
 				mouse_x=(Input.mousePosition.x);
-				mouse_y=(((float)Screen.height)-Input.mousePosition.y);
+				mouse_y=(Screen.height-Input.mousePosition.y);
 
 
 				if (Input.touchCount > 0)
@@ -157,7 +157,7 @@ public class event_line_s : MonoBehaviour
 					{
 						// Положение нажатия для IPhone
 						touch_x=(Input.GetTouch(i).position.x);
-						touch_y=(((float)Screen.height)-Input.GetTouch(i).position.y);
+						touch_y=(Screen.height-Input.GetTouch(i).position.y);
 
 
 
@@ -180,8 +180,8 @@ public class event_line_s : MonoBehaviour
 				// Положение нажатия для редактора
 				if (Application.platform == RuntimePlatform.WindowsEditor)
 				{
-					if(((((float)Screen.height)-(Input.mousePosition.y))>y)) {
-						if(((((float)Screen.height)-(Input.mousePosition.y))<(y+height))) {
+					if(((Screen.height-(Input.mousePosition.y))>y)) {
+						if(((Screen.height-(Input.mousePosition.y))<(y+height))) {
 							if((Input.mousePosition.x>x)) {
 								if((Input.mousePosition.x<(x+width))) 
 								{	
@@ -260,7 +260,7 @@ public class event_line_s : MonoBehaviour
 
 	public void press()
 	{
-		my_sound_click = Instantiate( sound_click, Vector3.zero, Quaternion.identity )as GameObject;
+		my_sound_click = Instantiate( sound_click, Vector3.zero, Quaternion.identity );
 		my_sound_click.GetComponent<AudioSource>().volume = sound_value;
 
 		line_controller_s.selected_line = curr_event;

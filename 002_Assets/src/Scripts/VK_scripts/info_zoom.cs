@@ -92,13 +92,13 @@ public class info_zoom_s : MonoBehaviour
 		if(time==5)
 		{
 			mouse_x=(Input.mousePosition.x);
-			mouse_y=(((float)Screen.height)-Input.mousePosition.y);
+			mouse_y=(Screen.height-Input.mousePosition.y);
 			
 			// Положение нажатия для IPhone
 			for(i=0; i<Input.touchCount; i+=1)
 			{
 				touch_x=(Input.GetTouch(i).position.x);
-				touch_y=(((float)Screen.height)-Input.GetTouch(i).position.y);
+				touch_y=(Screen.height-Input.GetTouch(i).position.y);
 				
 				if((touch_x>mask_x)&&(touch_x<(mask_x+mask_width))&&(touch_y>mask_y)&&(touch_y<(mask_y+mask_height)))
 				{press();}	
@@ -109,8 +109,8 @@ public class info_zoom_s : MonoBehaviour
 			// Положение нажатия для редактора
 			if (Application.platform == RuntimePlatform.WindowsEditor)
 			{
-			if(((((float)Screen.height)-(Input.mousePosition.y))>y)) {
-				if(((((float)Screen.height)-(Input.mousePosition.y))<(y+height))) {
+			if(((Screen.height-(Input.mousePosition.y))>y)) {
+				if(((Screen.height-(Input.mousePosition.y))<(y+height))) {
 					if((Input.mousePosition.x>x)) {
 						if((Input.mousePosition.x<(x+width))) 
 						{	

@@ -314,10 +314,10 @@ public class player_car_s : MonoBehaviour {
 		}
 		my_rigidbody = (Rigidbody)this.gameObject.GetComponent(typeof(Rigidbody));
 		my_camera = GameObject.Find("camera");
-		my_rot_obj = (GameObject)Instantiate(rot_obj, transform.position, transform.rotation); // создание объекта, за которым будет ехать машина.
+		my_rot_obj = Instantiate(rot_obj, transform.position, transform.rotation); // создание объекта, за которым будет ехать машина.
 		my_rot_obj.name = "player_rot_obj";
-		my_skidmarks_point1 = (GameObject)Instantiate(skidmark_point, Vector3.zero, Quaternion.Euler(0,0,0)); // созданий объектов-точек для ю з а.
-		my_skidmarks_point2 = (GameObject)Instantiate(skidmark_point, Vector3.zero, Quaternion.Euler(0,0,0));
+		my_skidmarks_point1 = Instantiate(skidmark_point, Vector3.zero, Quaternion.Euler(0,0,0)); // созданий объектов-точек для ю з а.
+		my_skidmarks_point2 = Instantiate(skidmark_point, Vector3.zero, Quaternion.Euler(0,0,0));
 		all_control_points = GameObject.FindGameObjectsWithTag("tag_control_point"); // массив из всех контрольных точек на уровне.
 		passed_point = Random.value * 0.001f;
 		all_enemy = GameObject.FindGameObjectsWithTag("tag_enemy");
@@ -483,7 +483,7 @@ public class player_car_s : MonoBehaviour {
 					if (speed > 0.4f){
 						if (start_sound_collision > 99){
 							start_sound_collision = 0;
-							my_sound_collision = (GameObject)Instantiate(sound_collision, transform.position, transform.rotation);
+							my_sound_collision = Instantiate(sound_collision, transform.position, transform.rotation);
 							my_sound_collision.GetComponent<AudioSource>().volume = sound_value;
 							Destroy(my_sound_collision, 3);
 						}
@@ -501,7 +501,7 @@ public class player_car_s : MonoBehaviour {
 					if (speed > 0.4f){
 						if (start_sound_collision > 20){
 							start_sound_collision = 0;
-							my_sound_collision = (GameObject)Instantiate(sound_collision, transform.position, transform.rotation);
+							my_sound_collision = Instantiate(sound_collision, transform.position, transform.rotation);
 							my_sound_collision.GetComponent<AudioSource>().volume = sound_value;
 							Destroy(my_sound_collision, 3);
 						}
@@ -649,14 +649,14 @@ public class player_car_s : MonoBehaviour {
 			}
 			if (my_children[i].name == "wheel3"){
 				wheels[2] = my_children[i].gameObject;
-				my_wheel_smoke1 = (GameObject)Instantiate(wheel_smoke, wheels[2].transform.position, Quaternion.Euler(0,0,0));
+				my_wheel_smoke1 = Instantiate(wheel_smoke, wheels[2].transform.position, Quaternion.Euler(0,0,0));
 				my_wheel_smoke1.transform.parent = wheels[2].transform;;
 				my_wheel_smoke1_emit = (ParticleEmitter)my_wheel_smoke1.GetComponent(typeof(ParticleEmitter));
 				
 			}
 			if (my_children[i].name == "wheel4"){
 				wheels[3] = my_children[i].gameObject;
-				my_wheel_smoke2 = (GameObject)Instantiate(wheel_smoke, wheels[3].transform.position, Quaternion.Euler(0,0,0));
+				my_wheel_smoke2 = Instantiate(wheel_smoke, wheels[3].transform.position, Quaternion.Euler(0,0,0));
 				my_wheel_smoke2.transform.parent = wheels[3].transform;
 				my_wheel_smoke2_emit = (ParticleEmitter)my_wheel_smoke2.GetComponent(typeof(ParticleEmitter));
 			}
@@ -723,7 +723,7 @@ public class player_car_s : MonoBehaviour {
 				if (speed < 0) speed = 0;
 				Instantiate(fallen_smoke, transform.position, transform.rotation)
 			.transform.parent = transform; // создаём префаб дыма.
-				my_sound_fall_obj = (GameObject)Instantiate(sound_fall, transform.position, Quaternion.Euler(0,0,0));
+				my_sound_fall_obj = Instantiate(sound_fall, transform.position, Quaternion.Euler(0,0,0));
 				my_sound_fall = (AudioSource)my_sound_fall_obj.GetComponent(typeof(AudioSource));
 				my_sound_fall.volume = sound_value;
 				my_sound_fall.transform.parent = transform;
@@ -788,7 +788,7 @@ public class player_car_s : MonoBehaviour {
 				if (speed < 0 && speed > -0.05f){
 					if (one_sound_back == 0){
 						one_sound_back = 1;
-						my_sound_back_obj = (GameObject)Instantiate(sound_back, transform.position, Quaternion.Euler(0,0,0));
+						my_sound_back_obj = Instantiate(sound_back, transform.position, Quaternion.Euler(0,0,0));
 						my_sound_back = (AudioSource)my_sound_back_obj.GetComponent(typeof(AudioSource));
 						my_sound_back.transform.parent = transform;
 						my_sound_back.volume = sound_value;
@@ -1059,29 +1059,29 @@ public class player_car_s : MonoBehaviour {
 					if (start_shot == 2){
 						Instantiate(bullets_flash[0], bullet_point.transform.position,cannon.transform.rotation)
 					.transform.parent = bullet_point.transform;
-						my_bullet = (GameObject)Instantiate(bullets[0], bullet_point.transform.position + bullet_point.transform.right * 0.25f,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[0], bullet_point.transform.position + bullet_point.transform.right * 0.25f,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
 						my_controller_s.SendMessage("cam_quake", new Vector3(0.15f, 0.007f, 20));
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[0], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[0], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
 					}
 					if (start_shot == 7){
-						my_bullet = (GameObject)Instantiate(bullets[0], bullet_point.transform.position,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[0], bullet_point.transform.position,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[0], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[0], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
 					}
 					if (start_shot == 13){
-						my_bullet = (GameObject)Instantiate(bullets[0], bullet_point.transform.position + bullet_point.transform.right * -0.25f,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[0], bullet_point.transform.position + bullet_point.transform.right * -0.25f,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[0], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[0], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
@@ -1092,11 +1092,11 @@ public class player_car_s : MonoBehaviour {
 					if (start_shot == 2){
 						Instantiate(bullets_flash[1], bullet_point.transform.position,cannon.transform.rotation)
 					.transform.parent = bullet_point.transform;
-						my_bullet = (GameObject)Instantiate(bullets[1], bullet_point.transform.position,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[1], bullet_point.transform.position,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
 						my_controller_s.SendMessage("cam_quake", new Vector3(0.15f, 0.007f, 20));
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[1], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[1], transform.position, transform.rotation);
 							my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 2);
@@ -1105,13 +1105,13 @@ public class player_car_s : MonoBehaviour {
 				}
 				if (car_mesh_number == 2){
 					if (start_shot == 2){
-						my_bullet = (GameObject)Instantiate(bullets[2], bullet_point.transform.position,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[2], bullet_point.transform.position,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
 						Instantiate(bullets_flash[2], bullet_point.transform.position,cannon.transform.rotation)
 					.transform.parent = bullet_point.transform;
 						my_controller_s.SendMessage("cam_quake", new Vector3(0.1f, 0.007f, 20));
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[2], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[2], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 2);
@@ -1120,37 +1120,37 @@ public class player_car_s : MonoBehaviour {
 				}
 				if (car_mesh_number == 3){
 					if (start_shot == 2){
-						my_bullet = (GameObject)Instantiate(bullets[3], bullet_point.transform.position + bullet_point.transform.right * 0.3f,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[3], bullet_point.transform.position + bullet_point.transform.right * 0.3f,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
 						Instantiate(bullets_flash[3], bullet_point.transform.position,cannon.transform.rotation)
 					.transform.parent = bullet_point.transform;
 						my_controller_s.SendMessage("cam_quake", new Vector3(0.12f, 0.007f, 20));
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[3], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[3], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 2);
 					}
 					if (start_shot == 20){
-						my_bullet = (GameObject)Instantiate(bullets[3], bullet_point.transform.position,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[3], bullet_point.transform.position,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
 						Instantiate(bullets_flash[3], bullet_point.transform.position,cannon.transform.rotation)
 					.transform.parent = bullet_point.transform;
 						my_controller_s.SendMessage("cam_quake", new Vector3(0.12f, 0.007f, 20));
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[3], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[3], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 2);
 					}
 					if (start_shot == 40){
-						my_bullet = (GameObject)Instantiate(bullets[3], bullet_point.transform.position - bullet_point.transform.right * 0.3f,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[3], bullet_point.transform.position - bullet_point.transform.right * 0.3f,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
 						Instantiate(bullets_flash[3], bullet_point.transform.position,cannon.transform.rotation)
 					.transform.parent = bullet_point.transform;
 						my_controller_s.SendMessage("cam_quake", new Vector3(0.12f, 0.007f, 20));
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[3], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[3], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 2);
@@ -1159,13 +1159,13 @@ public class player_car_s : MonoBehaviour {
 				}
 				if (car_mesh_number == 4){
 					if (start_shot == 2){
-						my_bullet = (GameObject)Instantiate(bullets[4], bullet_point.transform.position,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[4], bullet_point.transform.position,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
 						Instantiate(bullets_flash[4], bullet_point.transform.position,cannon.transform.rotation)
 					.transform.parent = bullet_point.transform;
 						my_controller_s.SendMessage("cam_quake", new Vector3(0.15f, 0.007f, 20));
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[4], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[4], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 2);
@@ -1174,13 +1174,13 @@ public class player_car_s : MonoBehaviour {
 				}
 				if (car_mesh_number == 5){
 					if (start_shot == 2 || start_shot == 20 || start_shot == 40 || start_shot == 60){
-						my_bullet = (GameObject)Instantiate(bullets[5], bullet_point.transform.position,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[5], bullet_point.transform.position,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
 						Instantiate(bullets_flash[5], bullet_point.transform.position,cannon.transform.rotation)
 					.transform.parent = bullet_point.transform;
 						my_controller_s.SendMessage("cam_quake", new Vector3(0.15f, 0.007f, 20));
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[5], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[5], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 2);
@@ -1191,29 +1191,29 @@ public class player_car_s : MonoBehaviour {
 					if (start_shot == 2){
 						Instantiate(bullets_flash[6], bullet_point.transform.position,cannon.transform.rotation)
 					.transform.parent = bullet_point.transform;
-						my_bullet = (GameObject)Instantiate(bullets[6], bullet_point.transform.position + bullet_point.transform.right * 0.25f,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[6], bullet_point.transform.position + bullet_point.transform.right * 0.25f,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
 						my_controller_s.SendMessage("cam_quake", new Vector3(0.15f, 0.007f, 20));
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[6], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[6], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
 					}
 					if (start_shot == 8){
-						my_bullet = (GameObject)Instantiate(bullets[6], bullet_point.transform.position,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[6], bullet_point.transform.position,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[6], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[6], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
 					}
 					if (start_shot == 13){
-						my_bullet = (GameObject)Instantiate(bullets[6], bullet_point.transform.position + bullet_point.transform.right * -0.25f,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[6], bullet_point.transform.position + bullet_point.transform.right * -0.25f,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[6], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[6], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
@@ -1222,13 +1222,13 @@ public class player_car_s : MonoBehaviour {
 				}
 				if (car_mesh_number == 7){
 					if (start_shot == 2){
-						my_bullet = (GameObject)Instantiate(bullets[7], bullet_point.transform.position,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[7], bullet_point.transform.position,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
 						Instantiate(bullets_flash[7], bullet_point.transform.position,cannon.transform.rotation)
 					.transform.parent = bullet_point.transform;
 						my_controller_s.SendMessage("cam_quake", new Vector3(0.15f, 0.007f, 20));
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[7], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[7], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 2);
@@ -1239,29 +1239,29 @@ public class player_car_s : MonoBehaviour {
 					if (start_shot == 2){
 						Instantiate(bullets_flash[8], bullet_point.transform.position,cannon.transform.rotation)
 					.transform.parent = bullet_point.transform;
-						my_bullet = (GameObject)Instantiate(bullets[8], bullet_point.transform.position + bullet_point.transform.right * 0.25f,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[8], bullet_point.transform.position + bullet_point.transform.right * 0.25f,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
 						my_controller_s.SendMessage("cam_quake", new Vector3(0.15f, 0.007f, 20));
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[8], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[8], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
 					}
 					if (start_shot == 7){
-						my_bullet = (GameObject)Instantiate(bullets[8], bullet_point.transform.position,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[8], bullet_point.transform.position,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[8], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[8], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
 					}
 					if (start_shot == 13){
-						my_bullet = (GameObject)Instantiate(bullets[8], bullet_point.transform.position + bullet_point.transform.right * -0.25f,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[8], bullet_point.transform.position + bullet_point.transform.right * -0.25f,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[8], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[8], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
@@ -1272,29 +1272,29 @@ public class player_car_s : MonoBehaviour {
 					if (start_shot == 2){
 						Instantiate(bullets_flash[9], bullet_point.transform.position,cannon.transform.rotation)
 					.transform.parent = bullet_point.transform;
-						my_bullet = (GameObject)Instantiate(bullets[9], bullet_point.transform.position + bullet_point.transform.right * 0.25f,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[9], bullet_point.transform.position + bullet_point.transform.right * 0.25f,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
 						my_controller_s.SendMessage("cam_quake", new Vector3(0.15f, 0.007f, 20));
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[9], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[9], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
 					}
 					if (start_shot == 8){
-						my_bullet = (GameObject)Instantiate(bullets[9], bullet_point.transform.position,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[9], bullet_point.transform.position,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[9], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[9], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
 					}
 					if (start_shot == 13){
-						my_bullet = (GameObject)Instantiate(bullets[9], bullet_point.transform.position + bullet_point.transform.right * -0.25f,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[9], bullet_point.transform.position + bullet_point.transform.right * -0.25f,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[9], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[9], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
@@ -1305,29 +1305,29 @@ public class player_car_s : MonoBehaviour {
 					if (start_shot == 2){
 						Instantiate(bullets_flash[10], bullet_point.transform.position,cannon.transform.rotation)
 					.transform.parent = bullet_point.transform;
-						my_bullet = (GameObject)Instantiate(bullets[10], bullet_point.transform.position + bullet_point.transform.right * 0.25f,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[10], bullet_point.transform.position + bullet_point.transform.right * 0.25f,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
 						my_controller_s.SendMessage("cam_quake", new Vector3(0.15f, 0.007f, 20));
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[10], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[10], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
 					}
 					if (start_shot == 8){
-						my_bullet = (GameObject)Instantiate(bullets[10], bullet_point.transform.position,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[10], bullet_point.transform.position,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[10], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[10], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
 					}
 					if (start_shot == 13){
-						my_bullet = (GameObject)Instantiate(bullets[10], bullet_point.transform.position + bullet_point.transform.right * -0.25f,cannon.transform.rotation);
+						my_bullet = Instantiate(bullets[10], bullet_point.transform.position + bullet_point.transform.right * -0.25f,cannon.transform.rotation);
 						my_bullet.SendMessage("get_target", closed_enemy.gameObject);
 						my_bullet.SendMessage("get_main", this.gameObject.name);
-						my_sound_weapon = (GameObject)Instantiate(sound_weapon[10], transform.position, transform.rotation);
+						my_sound_weapon = Instantiate(sound_weapon[10], transform.position, transform.rotation);
 						my_sound_weapon.transform.parent = transform;
 						my_sound_weapon.GetComponent<AudioSource>().volume = sound_value;
 						Destroy(my_sound_weapon, 1);
@@ -1400,7 +1400,7 @@ public class player_car_s : MonoBehaviour {
 	}
 
 	public virtual void bullet5_shock(){ // попадание электрошокера.
-		my_sound_shocker_ef = (GameObject)Instantiate(sound_shocker_ef, transform.position, Quaternion.identity);
+		my_sound_shocker_ef = Instantiate(sound_shocker_ef, transform.position, Quaternion.identity);
 		my_sound_shocker_ef.transform.parent = transform;
 		my_sound_shocker_ef.GetComponent<AudioSource>().volume = sound_value;
 		Destroy(my_sound_shocker_ef, 6);
@@ -1418,9 +1418,9 @@ public class player_car_s : MonoBehaviour {
 					if (wheel1_ray.collider.name == "road" && wheel2_ray.collider.name == "road"){ // ...проверке skid_create, чтобы не создавать шлейфы на каждом кадре.
 						if (skid_create == 0){
 							skid_create = 1;
-							my_skid_trail = (GameObject)Instantiate(skid_trail, my_skidmarks_point1.transform.position, Quaternion.Euler(0,0,0));
+							my_skid_trail = Instantiate(skid_trail, my_skidmarks_point1.transform.position, Quaternion.Euler(0,0,0));
 							my_skid_trail.transform.parent = my_skidmarks_point1.transform;
-							my_skid_trail2 = (GameObject)Instantiate(skid_trail, my_skidmarks_point2.transform.position, Quaternion.Euler(0,0,0));
+							my_skid_trail2 = Instantiate(skid_trail, my_skidmarks_point2.transform.position, Quaternion.Euler(0,0,0));
 							my_skid_trail2.transform.parent = my_skidmarks_point2.transform;
 						}
 					}
@@ -1463,7 +1463,7 @@ public class player_car_s : MonoBehaviour {
 						if (nitro_time == 0){
 							nitro_count--;
 							nitro_time = nitro_max_time;
-							my_sound_nitro_obj = (GameObject)Instantiate(sound_nitro, transform.position, Quaternion.Euler(0,0,0));
+							my_sound_nitro_obj = Instantiate(sound_nitro, transform.position, Quaternion.Euler(0,0,0));
 							my_sound_nitro = (AudioSource)my_sound_nitro_obj.GetComponent(typeof(AudioSource));
 							my_sound_nitro.transform.parent = transform;
 							my_sound_nitro.volume = sound_value;
@@ -1500,7 +1500,7 @@ public class player_car_s : MonoBehaviour {
 	public virtual void hp_control(){
 		if (hp <= 0 && destroy_time == 0){ // если hp упали до нуля и машина ещё не взорвалась ранее - взрываем.
 			was_exp = 1;
-			my_sound_car_exp = (GameObject)Instantiate(sound_car_exp, transform.position, transform.rotation);
+			my_sound_car_exp = Instantiate(sound_car_exp, transform.position, transform.rotation);
 			my_sound_car_exp.GetComponent<AudioSource>().volume = sound_value;
 			Destroy(my_sound_car_exp, 3);
 			Instantiate(big_exp, transform.position, transform.rotation);

@@ -211,14 +211,14 @@ public class scaler_nitro_s : MonoBehaviour
 						money_s.money = money_s.money - prices_int[car_number];
 						PlayerPrefs.SetInt("money",(int)money_s.money);
 						PlayerPrefs.SetInt("lvl_nitro"+car_number,(int)value);
-						my_sound_upgrade = Instantiate(sound_upgrade,Vector3.zero,Quaternion.identity) as GameObject;
+						my_sound_upgrade = Instantiate(sound_upgrade,Vector3.zero,Quaternion.identity);
 						my_sound_upgrade.GetComponent<AudioSource>().volume = sound_value;
 						PlayerPrefs.SetInt("car_cost",PlayerPrefs.GetInt("car_cost") + prices_int[car_number]);
 					} else {
 						Instantiate(inapp,transform.position,Quaternion.identity);
 					}
 				} else {
-					my_message = Instantiate(message,Vector3.zero,Quaternion.Euler(0,0,0)) as GameObject;
+					my_message = Instantiate(message,Vector3.zero,Quaternion.Euler(0,0,0));
 					if(language == "eng"){
 						my_message.SendMessage("set_text","YOU HAVE MAXIMUM UPGRADE!");
 					} else {
@@ -249,7 +249,7 @@ public class scaler_nitro_s : MonoBehaviour
 	public virtual void  press (){
 		if(GameObject.FindGameObjectsWithTag("tag_message").Length == 0){
 			GameObject.Find("info_drawer").SendMessage("set_info", 4);
-			my_message = Instantiate(message,Vector3.zero,Quaternion.Euler(0,0,0)) as GameObject;
+			my_message = Instantiate(message,Vector3.zero,Quaternion.Euler(0,0,0));
 			if(language == "eng"){
 				my_message.SendMessage("set_text","NITRO\nBuy this upgrade?");
 			

@@ -213,14 +213,14 @@ public class scaler_tire_s : MonoBehaviour
 						PlayerPrefs.SetInt("money",(int)money_s.money);
 						PlayerPrefs.SetInt("lvl_tire"+car_number,(int)value);
 						GameObject.Find("scaler_friction").SendMessage("set_tire",value);
-						my_sound_upgrade = Instantiate(sound_upgrade,Vector3.zero,Quaternion.identity) as GameObject;
+						my_sound_upgrade = Instantiate(sound_upgrade,Vector3.zero,Quaternion.identity);
 						my_sound_upgrade.GetComponent<AudioSource>().volume = sound_value;
 						PlayerPrefs.SetInt("car_cost",PlayerPrefs.GetInt("car_cost") + prices_int[car_number]);
 					} else {
 						Instantiate(inapp,transform.position,Quaternion.identity);
 					}
 				} else {
-					my_message = Instantiate(message,Vector3.zero,Quaternion.Euler(0,0,0)) as GameObject;
+					my_message = Instantiate(message,Vector3.zero,Quaternion.Euler(0,0,0));
 					if(language == "eng"){
 						my_message.SendMessage("set_text","YOU HAVE MAXIMUM UPGRADE!");
 					} else {
@@ -250,7 +250,7 @@ public class scaler_tire_s : MonoBehaviour
 	public virtual void  press (){
 		if(GameObject.FindGameObjectsWithTag("tag_message").Length == 0){
 			GameObject.Find("info_drawer").SendMessage("set_info", 5);
-			my_message = Instantiate(message,Vector3.zero,Quaternion.Euler(0,0,0)) as GameObject;
+			my_message = Instantiate(message,Vector3.zero,Quaternion.Euler(0,0,0));
 			if(language == "eng"){
 				my_message.SendMessage("set_text","TIRES\nBuy this upgrade?");
 			

@@ -91,7 +91,7 @@ public class scaler_armor_s : MonoBehaviour {
 			mask_y -= b / 2;
 		}
 		car_number = PlayerPrefs.GetInt("car_number");
-		value = (float) PlayerPrefs.GetInt(RuntimeServices.op_Addition("lvl_armor", car_number));
+		value = PlayerPrefs.GetInt(RuntimeServices.op_Addition("lvl_armor", car_number));
 		money_s = GameObject.Find("money_back").GetComponent("money_back_s") as money_back_s;
 		language = PlayerPrefs.GetString("language");
 	}

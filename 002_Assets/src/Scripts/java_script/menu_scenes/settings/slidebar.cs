@@ -17,7 +17,7 @@ public class slidebar_s : UnityEngine.MonoBehaviour
     private float button_y;
     private float button_width;
     private float button_height;
-    public float value = (float)0;
+    public float value = 0;
     private int me_enabled = 0;
     private float mouse_x;
     private float mouse_y;
@@ -33,7 +33,7 @@ public class slidebar_s : UnityEngine.MonoBehaviour
     {
         this.vertical = true;
     }
-    private float alpha = (float)0;
+    private float alpha = 0;
     
     public virtual void Start()
     {
@@ -43,12 +43,12 @@ public class slidebar_s : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        this.x = ((float)UnityEngine.Screen.height) * this.x_koeff;
-        this.y = ((float)UnityEngine.Screen.height) * this.y_koeff;
+        this.x = UnityEngine.Screen.height * this.x_koeff;
+        this.y = UnityEngine.Screen.height * this.y_koeff;
         if (!this.vertical) 
         {
-            this.width = ((float)UnityEngine.Screen.height) * this.width_koeff;
-            this.height = ((float)UnityEngine.Screen.height) * this.height_koeff;
+            this.width = UnityEngine.Screen.height * this.width_koeff;
+            this.height = UnityEngine.Screen.height * this.height_koeff;
             this.button_y = this.y;
             this.button_width = this.width * 0.13f;
             this.button_height = this.button_width;
@@ -58,8 +58,8 @@ public class slidebar_s : UnityEngine.MonoBehaviour
         }
         else
         {
-            this.width = ((float)UnityEngine.Screen.height) * this.height_koeff;
-            this.height = ((float)UnityEngine.Screen.height) * this.width_koeff;
+            this.width = UnityEngine.Screen.height * this.height_koeff;
+            this.height = UnityEngine.Screen.height * this.width_koeff;
             this.button_x = this.x;
             this.button_height = this.height * 0.13f;
             this.button_width = this.button_height;
@@ -90,7 +90,7 @@ public class slidebar_s : UnityEngine.MonoBehaviour
             }
             else
             {
-                this.mouse_y = (((float)UnityEngine.Screen.height) - UnityEngine.Input.mousePosition.y) - (this.button_height / 2);
+                this.mouse_y = (UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y) - (this.button_height / 2);
                 if (this.mouse_y < this.min_y) 
                 {
                     this.mouse_y = this.min_y;

@@ -3,34 +3,34 @@ public class button_shop_right_s : UnityEngine.MonoBehaviour
 {
     public UnityEngine.Texture2D button_image;
     [UnityEngine.HideInInspector]
-    public float touch_x = (float)0;
+    public float touch_x = 0;
     [UnityEngine.HideInInspector]
-    public float touch_y = (float)0;
+    public float touch_y = 0;
     [UnityEngine.HideInInspector]
-    public float width = (float)0;
+    public float width = 0;
     [UnityEngine.HideInInspector]
-    public float height = (float)0;
+    public float height = 0;
     [UnityEngine.HideInInspector]
-    public float mask_width = (float)0;
+    public float mask_width = 0;
     [UnityEngine.HideInInspector]
-    public float mask_height = (float)0;
+    public float mask_height = 0;
     [UnityEngine.HideInInspector]
-    public float x = (float)0;
+    public float x = 0;
     [UnityEngine.HideInInspector]
-    public float y = (float)0;
+    public float y = 0;
     [UnityEngine.HideInInspector]
-    public float mask_x = (float)0;
+    public float mask_x = 0;
     [UnityEngine.HideInInspector]
-    public float mask_y = (float)0;
+    public float mask_y = 0;
     private float scale;
-    private float test_x = (float)0;
-    private float test_y = (float)0;
-    private float test_width = (float)0;
-    private float test_height = (float)0;
+    private float test_x = 0;
+    private float test_y = 0;
+    private float test_width = 0;
+    private float test_height = 0;
     private int time = 0;
     private int i = 0;
-    private float mouse_x = (float)0;
-    private float mouse_y = (float)0;
+    private float mouse_x = 0;
+    private float mouse_y = 0;
     private int activate = 0;
     private player_car_s player_car_s;
 
@@ -63,10 +63,10 @@ public class button_shop_right_s : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         this.shop_camera_s.android_right = 0;
-        this.y = ((float)UnityEngine.Screen.height) * 0.3540004f;
-        this.width = ((float)UnityEngine.Screen.width) * 0.1f;
+        this.y = UnityEngine.Screen.height * 0.3540004f;
+        this.width = UnityEngine.Screen.width * 0.1f;
         this.height = this.width * 1.5f;
-        this.x = ((float)UnityEngine.Screen.width) - (this.width * 2);
+        this.x = UnityEngine.Screen.width - (this.width * 2);
         this.mask_width = this.width;
         this.mask_height = this.height;
         this.mask_x = this.x;
@@ -78,12 +78,12 @@ public class button_shop_right_s : UnityEngine.MonoBehaviour
         if (this.time == 5) 
         {
             this.mouse_x = UnityEngine.Input.mousePosition.x;
-            this.mouse_y = ((float)UnityEngine.Screen.height) - UnityEngine.Input.mousePosition.y;
+            this.mouse_y = UnityEngine.Screen.height - UnityEngine.Input.mousePosition.y;
             this.scale = 1;
             for(this.i = 0; this.i < UnityEngine.Input.touchCount; this.i++)
             {
                 this.touch_x = UnityEngine.Input.GetTouch(this.i).position.x;
-                this.touch_y = ((float)UnityEngine.Screen.height) - UnityEngine.Input.GetTouch(this.i).position.y;
+                this.touch_y = UnityEngine.Screen.height - UnityEngine.Input.GetTouch(this.i).position.y;
                 if ((((((this.touch_x > this.mask_x) && (this.touch_x < (this.mask_x + this.mask_width))) && (this.touch_y > this.mask_y)) && (this.touch_y < (this.mask_y + this.mask_height))))) 
                 {
                     this.scale = 1.1f;
