@@ -57,28 +57,28 @@ public class staistic_s : MonoBehaviour
 	public virtual string convert_to_money ( int value  )
 	{
 		string s = value.ToString();
-		string num = string.Empty;
-		string num2 = string.Empty;
-		int num3 = 0;
+		string result_com = string.Empty;
+		string result = string.Empty;
+		int digits_in_group = 0;
 		for ( i = 0; i < s.Length; i++ )
 		{
-			num += s.Substring(s.Length - 1 - i, 1);
-			num3 += 1;
-			if ( num3 == 3 )
+			result_com += s.Substring(s.Length - 1 - i, 1);
+			digits_in_group += 1;
+			if ( digits_in_group == 3 )
 			{
-				num3 = 0;
+				digits_in_group = 0;
 				if ( s.Length > 3 && s.Length - 1 != i )
 				{
-					num += ",";
+					result_com += ",";
 				}
 			}
 		}
-		for ( i = 0; i < num.Length; i++ )
+		for ( i = 0; i < result_com.Length; i++ )
 		{
-			num2 += num.Substring(num.Length - 1 - i, 1);
+			result += result_com.Substring(result_com.Length - 1 - i, 1);
 		}
-		num2 = "$" + num2;
-		return num2;
+		result = "$" + result;
+		return result;
 	}
 	
 	public virtual void Main ()

@@ -76,11 +76,10 @@ public class gui_s : MonoBehaviour
         {
             ((countdown_s)Instantiate(countdown, Vector3.zero, Quaternion.identity).GetComponent("countdown_s")).set_number(4);
             player_car_s.SendMessage("start_race_now");
-            GameObject[] array = null;
-            array = GameObject.FindGameObjectsWithTag("tag_enemy");
+            GameObject[] enemies = GameObject.FindGameObjectsWithTag("tag_enemy");
             i = 0;
-            for (; i < Extensions.get_length(array); i++)
-                array[i].SendMessage("start_race_now");
+            for (; i < Extensions.get_length(enemies); i++)
+                enemies[i].SendMessage("start_race_now");
         }
         if ((countdown_rel == 401) && (player_car_s.allow_speed_ef == 1))
         {

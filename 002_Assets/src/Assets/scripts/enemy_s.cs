@@ -841,27 +841,26 @@ public class enemy_s : UnityEngine.MonoBehaviour {
                         current_point = 0;
                     }
 
-                    var pr = 0;
-                    pr = Mathf.CeilToInt(Random.value * 5);
+                    var lane = Mathf.CeilToInt(Random.value * 5);
                     if (Random.value <= 0.65f) {
                     } else {
-                        if (pr == 1) {
+                        if (lane == 1) {
                             array_points[current_point] = array_points1[current_point];
                         }
 
-                        if (pr == 2) {
+                        if (lane == 2) {
                             array_points[current_point] = array_points2[current_point];
                         }
 
-                        if (pr == 3) {
+                        if (lane == 3) {
                             array_points[current_point] = array_points3[current_point];
                         }
 
-                        if (pr == 4) {
+                        if (lane == 4) {
                             array_points[current_point] = array_points4[current_point];
                         }
 
-                        if (pr == 5) {
+                        if (lane == 5) {
                             array_points[current_point] = array_points5[current_point];
                         }
                     }
@@ -1146,8 +1145,8 @@ public class enemy_s : UnityEngine.MonoBehaviour {
         if (start_shot > 0) {
             start_shot++;
             if (start_shot == 20) {
-                var fl = Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
-                fl.transform.parent = bullet_point.transform;
+                var flash = Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
+                flash.transform.parent = bullet_point.transform;
             }
 
             if (my_cannon == 1) {
@@ -1155,30 +1154,30 @@ public class enemy_s : UnityEngine.MonoBehaviour {
                     bullet = Instantiate(bullet1, bullet_point.transform.position + bullet_point.transform.right * 0.25f, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s2 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
-                    ((AudioSource)s2.GetComponent(typeof(AudioSource))).volume = sound_value;
-                    s2.transform.parent = transform;
-                    Destroy(s2, 2);
+                    var shot_sound = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    ((AudioSource)shot_sound.GetComponent(typeof(AudioSource))).volume = sound_value;
+                    shot_sound.transform.parent = transform;
+                    Destroy(shot_sound, 2);
                 }
 
                 if (start_shot == 25) {
                     bullet = Instantiate(bullet1, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s3 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
-                    ((AudioSource)s3.GetComponent(typeof(AudioSource))).volume = sound_value;
-                    s3.transform.parent = transform;
-                    Destroy(s3, 2);
+                    var shot_sound = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    ((AudioSource)shot_sound.GetComponent(typeof(AudioSource))).volume = sound_value;
+                    shot_sound.transform.parent = transform;
+                    Destroy(shot_sound, 2);
                 }
 
                 if (start_shot == 30) {
                     bullet = Instantiate(bullet1, bullet_point.transform.position + bullet_point.transform.right * -0.25f, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s4 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
-                    ((AudioSource)s4.GetComponent(typeof(AudioSource))).volume = sound_value;
-                    s4.transform.parent = transform;
-                    Destroy(s4, 2);
+                    var shot_sound = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    ((AudioSource)shot_sound.GetComponent(typeof(AudioSource))).volume = sound_value;
+                    shot_sound.transform.parent = transform;
+                    Destroy(shot_sound, 2);
                 }
 
                 if (start_shot == 38) {
@@ -1192,10 +1191,10 @@ public class enemy_s : UnityEngine.MonoBehaviour {
                     bullet = Instantiate(bullet2, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s5 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
-                    ((AudioSource)s5.GetComponent(typeof(AudioSource))).volume = sound_value;
-                    s5.transform.parent = transform;
-                    Destroy(s5, 2);
+                    var shot_sound = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    ((AudioSource)shot_sound.GetComponent(typeof(AudioSource))).volume = sound_value;
+                    shot_sound.transform.parent = transform;
+                    Destroy(shot_sound, 2);
                 }
 
                 if (start_shot == 25) {
@@ -1210,14 +1209,14 @@ public class enemy_s : UnityEngine.MonoBehaviour {
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
                     if (start_shot > 20) {
-                        var fl2 = Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
-                        fl2.transform.parent = bullet_point.transform;
+                        var flash = Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
+                        flash.transform.parent = bullet_point.transform;
                     }
 
-                    var s6 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
-                    ((AudioSource)s6.GetComponent(typeof(AudioSource))).volume = sound_value;
-                    s6.transform.parent = transform;
-                    Destroy(s6, 2);
+                    var shot_sound = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    ((AudioSource)shot_sound.GetComponent(typeof(AudioSource))).volume = sound_value;
+                    shot_sound.transform.parent = transform;
+                    Destroy(shot_sound, 2);
                 }
 
                 if (start_shot == 50) {
@@ -1231,34 +1230,34 @@ public class enemy_s : UnityEngine.MonoBehaviour {
                     bullet = Instantiate(bullet4, bullet_point.transform.position + bullet_point.transform.right * 0.3f, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s7 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
-                    ((AudioSource)s7.GetComponent(typeof(AudioSource))).volume = sound_value;
-                    s7.transform.parent = transform;
-                    Destroy(s7, 2);
+                    var shot_sound = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    ((AudioSource)shot_sound.GetComponent(typeof(AudioSource))).volume = sound_value;
+                    shot_sound.transform.parent = transform;
+                    Destroy(shot_sound, 2);
                 }
 
                 if (start_shot == 30) {
                     bullet = Instantiate(bullet4, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var fl3 = Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
-                    fl3.transform.parent = bullet_point.transform;
-                    var s8 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
-                    ((AudioSource)s8.GetComponent(typeof(AudioSource))).volume = sound_value;
-                    s8.transform.parent = transform;
-                    Destroy(s8, 2);
+                    var flash = Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
+                    flash.transform.parent = bullet_point.transform;
+                    var shot_sound = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    ((AudioSource)shot_sound.GetComponent(typeof(AudioSource))).volume = sound_value;
+                    shot_sound.transform.parent = transform;
+                    Destroy(shot_sound, 2);
                 }
 
                 if (start_shot == 40) {
                     bullet = Instantiate(bullet4, bullet_point.transform.position + bullet_point.transform.right * -0.3f, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var fl4 = Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
-                    fl4.transform.parent = bullet_point.transform;
-                    var s9 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
-                    ((AudioSource)s9.GetComponent(typeof(AudioSource))).volume = sound_value;
-                    s9.transform.parent = transform;
-                    Destroy(s9, 2);
+                    var flash = Instantiate(bullets_flash[my_cannon - 1], bullet_point.transform.position, cannon.transform.rotation);
+                    flash.transform.parent = bullet_point.transform;
+                    var shot_sound = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    ((AudioSource)shot_sound.GetComponent(typeof(AudioSource))).volume = sound_value;
+                    shot_sound.transform.parent = transform;
+                    Destroy(shot_sound, 2);
                 }
 
                 if (start_shot == 50) {
@@ -1272,10 +1271,10 @@ public class enemy_s : UnityEngine.MonoBehaviour {
                     bullet = Instantiate(bullet5, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s10 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
-                    ((AudioSource)s10.GetComponent(typeof(AudioSource))).volume = sound_value;
-                    s10.transform.parent = transform;
-                    Destroy(s10, 2);
+                    var shot_sound = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    ((AudioSource)shot_sound.GetComponent(typeof(AudioSource))).volume = sound_value;
+                    shot_sound.transform.parent = transform;
+                    Destroy(shot_sound, 2);
                 }
 
                 if (start_shot == 25) {
@@ -1289,10 +1288,10 @@ public class enemy_s : UnityEngine.MonoBehaviour {
                     bullet = Instantiate(bullet6, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s11 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
-                    ((AudioSource)s11.GetComponent(typeof(AudioSource))).volume = sound_value;
-                    s11.transform.parent = transform;
-                    Destroy(s11, 2);
+                    var shot_sound = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    ((AudioSource)shot_sound.GetComponent(typeof(AudioSource))).volume = sound_value;
+                    shot_sound.transform.parent = transform;
+                    Destroy(shot_sound, 2);
                 }
 
                 if (start_shot == 50) {
@@ -1306,10 +1305,10 @@ public class enemy_s : UnityEngine.MonoBehaviour {
                     bullet = Instantiate(bullet7, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s12 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
-                    ((AudioSource)s12.GetComponent(typeof(AudioSource))).volume = sound_value;
-                    s12.transform.parent = transform;
-                    Destroy(s12, 2);
+                    var shot_sound = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    ((AudioSource)shot_sound.GetComponent(typeof(AudioSource))).volume = sound_value;
+                    shot_sound.transform.parent = transform;
+                    Destroy(shot_sound, 2);
                 }
 
                 if (start_shot == 50) {
@@ -1323,10 +1322,10 @@ public class enemy_s : UnityEngine.MonoBehaviour {
                     bullet = Instantiate(bullet8, bullet_point.transform.position, cannon.transform.rotation);
                     bullet.SendMessage("get_target", curr_target);
                     bullet.SendMessage("get_main", gameObject.name);
-                    var s13 = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
-                    ((AudioSource)s13.GetComponent(typeof(AudioSource))).volume = sound_value;
-                    s13.transform.parent = transform;
-                    Destroy(s13, 2);
+                    var shot_sound = Instantiate(sound_weapon[my_cannon - 1], transform.position, transform.rotation);
+                    ((AudioSource)shot_sound.GetComponent(typeof(AudioSource))).volume = sound_value;
+                    shot_sound.transform.parent = transform;
+                    Destroy(shot_sound, 2);
                 }
 
                 if (start_shot == 80) {

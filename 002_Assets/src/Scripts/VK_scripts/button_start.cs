@@ -187,7 +187,7 @@ public class button_start_s : MonoBehaviour
 		string result_com = "";
 		string result    = "";
 		
-		int i2n = 0;
+		int digits_in_group = 0;
 		
 		
 		for(i=0;i<stats.Length;i++)
@@ -195,13 +195,13 @@ public class button_start_s : MonoBehaviour
 		{
 			result_com+= stats.Substring(stats.Length - 1 - i,1);
 			
-			i2n++;
+			digits_in_group++;
 			
-			if(i2n==3)
+			if(digits_in_group==3)
 				
 			{
 				
-				i2n=0;
+				digits_in_group=0;
 				
 				if(stats.Length>3)
 					

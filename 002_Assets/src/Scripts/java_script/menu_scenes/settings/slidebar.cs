@@ -27,7 +27,7 @@ public class slidebar_s : UnityEngine.MonoBehaviour
     private float max_y;
     private int transform_value = 0;
     private int pre_transform_value = 0;
-    private float a;
+    private float upper_line;
 
     public slidebar_s():base()
     {
@@ -37,8 +37,8 @@ public class slidebar_s : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        this.a = UnityEngine.PlayerPrefs.GetInt("upper_line");
-        this.value = this.a / 19;
+        this.upper_line = UnityEngine.PlayerPrefs.GetInt("upper_line");
+        this.value = this.upper_line / 19;
     }
     
     public virtual void Update()
@@ -107,20 +107,20 @@ public class slidebar_s : UnityEngine.MonoBehaviour
             UnityEngine.PlayerPrefs.SetFloat("slider_value", this.value);
             this.me_enabled = 0;
         }
-        string b = null;
+        string s = null;
         if (!this.vertical) 
         {
-            b = ((this.button_x - this.min_x) / ((this.max_x - this.button_width) - this.min_x)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
+            s = ((this.button_x - this.min_x) / ((this.max_x - this.button_width) - this.min_x)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
         }
         else
         {
-            b = ((this.button_y - this.min_y) / ((this.max_y - this.button_height) - this.min_y)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
+            s = ((this.button_y - this.min_y) / ((this.max_y - this.button_height) - this.min_y)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
         }
-        if (b == string.Empty) 
+        if (s == string.Empty) 
         {
-            b = "0";
+            s = "0";
         }
-        this.value = UnityScript.Lang.UnityBuiltins.parseFloat(b);
+        this.value = UnityScript.Lang.UnityBuiltins.parseFloat(s);
         this.transform_value = ((int)UnityEngine.Mathf.Round((this.value * 19) * 1f));
         if (this.pre_transform_value != this.transform_value) 
         {

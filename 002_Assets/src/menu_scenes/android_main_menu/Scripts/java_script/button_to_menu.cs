@@ -80,8 +80,8 @@ public class button_to_menu_s : UnityEngine.MonoBehaviour
         this.mask_height = this.height / 2;
         this.mask_x = this.x;
         this.mask_y = this.y;
-        var num = ((double)UnityEngine.GameObject.FindGameObjectsWithTag("tag_message").Length);
-        if (num == 0) 
+        var message_count = UnityEngine.GameObject.FindGameObjectsWithTag("tag_message").Length;
+        if (message_count == 0) 
         {
             if (UnityEngine.Input.GetKeyDown("escape")) 
             {

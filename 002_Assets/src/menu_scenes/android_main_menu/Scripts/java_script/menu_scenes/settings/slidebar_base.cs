@@ -108,20 +108,20 @@ public class slidebar_base_s : UnityEngine.MonoBehaviour
                 }
                 break;
         }
-        string a = null;
+        string s = null;
         if (!this.vertical) 
         {
-            a = ((this.button_x - this.min_x) / ((this.max_x - this.button_width) - this.min_x)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
+            s = ((this.button_x - this.min_x) / ((this.max_x - this.button_width) - this.min_x)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
         }
         else
         {
-            a = ((this.button_y - this.min_y) / ((this.max_y - this.button_height) - this.min_y)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
+            s = ((this.button_y - this.min_y) / ((this.max_y - this.button_height) - this.min_y)).ToString("#.##", System.Globalization.CultureInfo.InvariantCulture);
         }
-        if (a == string.Empty) 
+        if (s == string.Empty) 
         {
-            a = "0";
+            s = "0";
         }
-        this.value = UnityScript.Lang.UnityBuiltins.parseFloat(a);
+        this.value = UnityScript.Lang.UnityBuiltins.parseFloat(s);
     }
     
     public virtual void OnGUI()
