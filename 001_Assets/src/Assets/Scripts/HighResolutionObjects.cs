@@ -16,7 +16,7 @@ public class HighResolutionObjects : MonoBehaviour
         {
             for (int i = 0; i < dynamicObjects.Length; i++)
             {
-                dynamicObjects[i].gameObject.SetActive(false);
+                dynamicObjects[i].SetActive(false);
             }
         }
 
@@ -24,7 +24,7 @@ public class HighResolutionObjects : MonoBehaviour
         {
             for (int i = 0; i < dynamicObjects.Length; i++)
             {
-                dynamicObjects[i].gameObject.SetActive(true);
+                dynamicObjects[i].SetActive(true);
             }
         }
     }
