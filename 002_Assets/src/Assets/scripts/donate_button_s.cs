@@ -82,7 +82,7 @@ mask_y -= dif_in_h/2;
 
 size = 1500;
 
-parent = GameObject.Find("MainScreen").gameObject;
+parent = GameObject.Find("MainScreen");
 }
 
 
