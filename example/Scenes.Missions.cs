@@ -25,8 +25,8 @@ public static partial class Scenes
             v.mapPicture = map;
             v.prizeMoney = (int[])LevelPrize.Clone();
             v.lapsNumber = (int[])LevelLaps.Clone();
-            v.lapsMap = new Sprite[25];
-            for (int i = 0; i < 25; i++) v.lapsMap[i] = new Sprite { name = "MissionVisualParameters.lapsMap" + i };
+            v.lapsMap = new Sprite[LevelLaps.Length];
+            for (int i = 0; i < LevelLaps.Length; i++) v.lapsMap[i] = new Sprite { name = "MissionVisualParameters.lapsMap" + i };
         });
         GameObject chooser = Obj("LevelNumberChooseController", canvas);
         Add<LevelNumberChooseController>(chooser, c =>

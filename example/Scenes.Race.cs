@@ -165,8 +165,9 @@ public static partial class Scenes
         Add<hp_bar_s>(Obj("hp_bar"), h => { h.frames = Texs("hp_bar.frames", 10); h.hp_ef = Prefab("hp_ef", go => Add<hp_ef_s>(go)); });
         Add<mini_map_s>(Obj("mini_map"), m =>
         {
-            // The map shows z across and x down, over the track and a margin of 20.
-            float across = 180 / (720 * 0.0023f);
+            // The map shows z across and x down, over the track and a margin of 20; mini_map_s draws it Screen.height * 0.25
+            // wide at Screen.height * 0.0023 a unit.
+            float across = Screen.height * 0.25f / (Screen.height * 0.0023f);
             m.global_size = 1; m.map_x = 0.02f; m.map_y = 0.3f; m.flip_x = 1; m.flip_y = 1;
             m.scales = new Vector2(across / (TrackL + 40), -across / (TrackW + 40));
             m.start_coords = m.scales * 20;

@@ -28,7 +28,7 @@ public static partial class Scenes
     public static void Build(string name)
     {
         if (builders.TryGetValue(name, out Action build)) build();
-        else if (name.StartsWith("scene") && int.TryParse(name.Substring(5), out int level) && level >= 0 && level < 25) Race(level);
+        else if (name.StartsWith("scene") && int.TryParse(name.Substring(5), out int level) && level >= 0 && level < LevelLaps.Length) Race(level);
         else Debug.Log("No builder for scene " + name);
     }
 

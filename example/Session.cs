@@ -62,7 +62,7 @@ public class Session
             name = string.Join(" ", w.Skip(1).Take(w.Length - 3));
             method = w[w.Length - 2];
             string a = w[w.Length - 1];
-            arg = int.TryParse(a, out int i) ? i : (object)a;
+            arg = int.TryParse(a, out int i) ? i : a;
             target = GameObject.Find(name);
         }
         if (target == null) { print("no active object " + name); return; }

@@ -81,7 +81,6 @@ namespace UnityEngine
             get { return !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
         public void SetActive(bool value) { active = value; }
-        public GameObject gameObject { get { return this; } }
 
         public Component AddComponent(Type type)
         {

@@ -144,7 +144,7 @@ namespace UnityEngine
                 string[] p = line.Split('\t');
                 if (p.Length < 3) continue;
                 string v = string.Join("\t", p.Skip(2)).Replace("\\n", "\n");
-                values[p[0]] = p[1] == "int" ? int.Parse(v) : p[1] == "float" ? float.Parse(v, CultureInfo.InvariantCulture) : (object)v;
+                values[p[0]] = p[1] == "int" ? int.Parse(v) : p[1] == "float" ? float.Parse(v, CultureInfo.InvariantCulture) : v;
             }
         }
 
